@@ -1,0 +1,216 @@
+using System;
+using Core.Common;
+using AtomicDb;
+using Microsoft.VisualBasic.FileIO;
+using AtomicBiz.Recent_Books;
+using AtomicBiz.View_Models;
+
+namespace AtomicBiz
+{
+public class Book
+{
+    private static Book _instance;
+
+    public static AtomicBiz.Book GetInstance()
+    {
+        return Book._instance ?? (Book._instance = new AtomicBiz.Book());
+    }
+
+    public AtomicFile AtomicFile { get; set; }
+
+    public string DbFile { get; set; }
+
+    public string BookFolder { get; set; }
+
+     public string DocumentsFolder { get; set; }
+
+     public string FilesFolder { get; set; }
+
+    public string DatabaseFolder { get; set; }
+
+    public string DbBackupFolder { get; set; }
+
+    public string SceneBackupFolder { get; set; }
+
+    public string ExeFolder { get; set; }
+
+    public FileType DocumentFormat { get; set; }
+
+    public string GetDatabaseFileFromAtomicFile(string atomicFile)
+    {
+        this.AtomicFile = new AtomicFile();
+        if (!this.AtomicFile.Load(atomicFile))
+            Logger.Log("Could not load atomic file", Logtype.Error);
+        this.BookFolder = System.IO.Path.GetDirectoryName(atomicFile);
+        this.DatabaseFolder = string.Format("{0}\\{1}", (object) this.BookFolder, (object) ".atomic");
+        this.DbFile = string.Format("{0}\\{1}", (object) this.DatabaseFolder, (object) "atomic.meta");
+        return this.DbFile;
+    }
+
+    public bool OpenBook(string bookFile)
+    {
+        this.AtomicFile = new AtomicFile();
+        if (!this.AtomicFile.Load(bookFile))
+            Logger.Log("Could not load atomic file", Logtype.Error);
+        this.BookFolder = System.IO.Path.GetDirectoryName(bookFile);
+        this.DocumentsFolder = string.Format("{0}\\{1}", (object) this.BookFolder, (object) "Documents");
+        GeneralHelper.CreateFolderIfMissing(this.DocumentsFolder, true);
+        this.FilesFolder = string.Format("{0}\\{1}", (object) this.BookFolder, (object) "Files");
+        GeneralHelper.CreateFolderIfMissing(this.FilesFolder, true);
+        this.DatabaseFolder = string.Format("{0}\\{1}", (object) this.BookFolder, (object) ".atomic");
+        GeneralHelper.CreateFolderIfMissing(this.DatabaseFolder, true);
+        this.DbBackupFolder = string.Format("{0}\\{1}", (object) this.DatabaseFolder, (object) "Backups");
+        GeneralHelper.CreateFolderIfMissing(this.DbBackupFolder, true);
+        this.SceneBackupFolder = string.Format("{0}\\{1}", (object) this.DbBackupFolder, (object) "Scenes");
+        GeneralHelper.CreateFolderIfMissing(this.SceneBackupFolder, true);
+        this.ExeFolder = GeneralHelper.GetExeFolder();
+        this.DbFile = string.Format("{0}\\{1}", (object) this.DatabaseFolder, (object) "atomic.meta");
+        this.DocumentFormat = FileType.rtf;
+        Recent_Books.RecentBooksList.UpdateRecentBooksList(string.Format("{0}\\{1}", (object) this.BookFolder, (object) "atomic.scribbler"));
+        return System.IO.File.Exists(this.DbFile);
+    }
+
+    public bool UpdateAtomicFile(long wordCount, string bookName)
+    {
+        if (this.AtomicFile != null)
+        {
+            this.AtomicFile.WordCount = wordCount.ToString();
+            this.AtomicFile.Name = bookName;
+            this.AtomicFile.Write();
+        }
+        return true;
+    }
+
+    public bool UpdateAtomicFileModified()
+    {
+        if (this.AtomicFile != null)
+        {
+            this.AtomicFile.ModifiedDate = DateHelper.CurrentDateTimeUtc();
+            this.AtomicFile.Write();
+        }
+        return true;
+    }
+
+    public bool CreateBook(string folder, string bookName)
+    {
+        try
+        {
+            string originalName = bookName;
+            Logger.Log(string.Format("Create new book. Name: {0}", (object) bookName), Logtype.Info);
+            if (GeneralHelper.IsInvalidFolder(bookName))
+            {
+                bookName = GeneralHelper.MakeValidFolder(bookName);
+                Logger.Log(string.Format("Invalid characters in Book Name. Old name: {0}, New Name: {1}", (object) originalName, (object) bookName), Logtype.Error);
+            }
+            bookName = bookName.Truncate(50);
+            if (string.IsNullOrEmpty(bookName))
+                bookName = "IxteTo Writer Project";
+            this.BookFolder = string.Format("{0}\\{1}", (object) folder, (object) bookName);
+            if (System.IO.Directory.Exists(this.BookFolder))
+                this.BookFolder = GeneralHelper.GetNextFolderName(this.BookFolder, string.Empty);
+            System.IO.DirectoryInfo directoryInfo = System.IO.Directory.CreateDirectory(this.BookFolder);
+            this.BookFolder = directoryInfo.FullName;
+            this.DocumentsFolder = string.Format("{0}\\{1}", (object) this.BookFolder, (object) "Documents");
+            System.IO.Directory.CreateDirectory(this.DocumentsFolder);
+            this.DatabaseFolder = string.Format("{0}\\{1}", (object) this.BookFolder, (object) ".atomic");
+            System.IO.Directory.CreateDirectory(this.DatabaseFolder);
+            this.DbBackupFolder = string.Format("{0}\\{1}", (object) this.DatabaseFolder, (object) "Backups");
+            System.IO.Directory.CreateDirectory(this.DbBackupFolder);
+            this.SceneBackupFolder = string.Format("{0}\\{1}", (object) this.DbBackupFolder, (object) "Scenes");
+            System.IO.Directory.CreateDirectory(this.SceneBackupFolder);
+            this.FilesFolder = string.Format("{0}\\{1}", (object) this.BookFolder, (object) "Files");
+            System.IO.Directory.CreateDirectory(this.FilesFolder);
+            this.ExeFolder = GeneralHelper.GetExeFolder();
+            string sourceFileName = string.Format("{0}{1}", (object) this.ExeFolder, (object) "atomic.meta");
+            string dbFile = string.Format("{0}\\{1}", (object) this.DatabaseFolder, (object) "atomic.meta");
+            if (GeneralHelper.CopyFile(sourceFileName, dbFile, true))
+                this.DbFile = dbFile;
+            this.DocumentFormat = FileType.rtf;
+            new AtomicFile(originalName, this.BookFolder).Write();
+            Recent_Books.RecentBooksList.UpdateRecentBooksList(string.Format("{0}\\{1}", (object) this.BookFolder, (object) "atomic.scribbler"));
+            return System.IO.File.Exists(dbFile);
+        }
+        catch (Exception ex)
+        {
+            Logger.Log(string.Format("Error creating book. Message: {0}", (object) ex.Message), Logtype.Error);
+            return false;
+        }
+    }
+
+    public bool ImportFile(int id, ItemSection section, string extension, string originalFile)
+    {
+        string filename = this.GetFilename(id, section, extension);
+        if (System.IO.File.Exists(filename))
+            return false;
+        try
+        {
+            System.IO.File.Copy(originalFile, filename);
+        }
+        catch (Exception ex)
+        {
+            Logger.LogException(ex, true);
+        }
+        return System.IO.File.Exists(filename);
+    }
+
+    public string GetFileName(TreeItemViewModel item)
+    {
+        string str = string.Empty;
+        if (item.ItemType == ItemType.Document || item.ItemType == ItemType.Note)
+        {
+            FileType documentType = Get.DocumentType(item.ID);
+            str = this.GetFilename(item.ID, item.ItemSection, documentType);
+        }
+        else if (item.ItemType == ItemType.File)
+        {
+            string itemFileExtension = Get.FileExtension(item.ID);
+            str = this.GetFilename(item.ID, item.ItemSection, itemFileExtension);
+        }
+        return str;
+    }
+
+    public bool FileExists(int id, ItemSection section, FileType type)
+    {
+        return System.IO.File.Exists(this.GetFilename(id, section, type));
+    }
+
+    public string GetFilename(int id, ItemSection section, FileType type)
+    {
+        string filePath = this.DocumentsFolder;
+        string fileType = GeneralHelper.GetFileType(type);
+        return string.Format("{0}\\{1}{2}", (object) filePath, (object) id, (object) fileType);
+    }
+
+    private string GetFilename(int id, ItemSection section, string extension)
+    {
+        string filePath = this.FilesFolder;
+        return string.Format("{0}\\{1}{2}", (object) filePath, (object) id.ToString(), (object) extension);
+    }
+
+    public bool DeleteFile(int item)
+    {
+        bool flag = true;
+        AtomicDb.Data_Models.ItemDataModel itemDetails = Get.ItemDetails(item);
+        if (itemDetails != null)
+        {
+            string path = string.Empty;
+            if (itemDetails.ItemType == ItemType.Document)
+            {
+                FileType documentType = Get.DocumentType(item);
+                path = this.GetFilename(item, itemDetails.ItemSection, documentType);
+            }
+            else if (itemDetails.ItemType == ItemType.File)
+            {
+                string itemFileExtension = Get.FileExtension(item);
+                path = this.GetFilename(item, itemDetails.ItemSection, itemFileExtension);
+            }
+            if (System.IO.File.Exists(path))
+            {
+                FileSystem.DeleteFile(path, UIOption.OnlyErrorDialogs, RecycleOption.SendToRecycleBin);
+                flag = !System.IO.File.Exists(path);
+            }
+        }
+        return flag;
+    }
+}
+}

@@ -1,0 +1,9 @@
+using System.Collections.Generic;
+
+namespace AtomicBiz.View_Models
+{
+    public class BaseViewModel
+    {
+        public List<Message> Messages = new List<Message>();
+    }
+}

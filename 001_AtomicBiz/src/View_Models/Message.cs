@@ -1,0 +1,11 @@
+using System;
+
+namespace AtomicBiz.View_Models
+{
+    public class Message
+    {
+        public MessageType Type { get; set; }
+
+        public string Text { get; set; }
+    }
+}

@@ -1,0 +1,9 @@
+namespace AtomicBiz.View_Models
+{
+    public enum StatsType
+    {
+        Document,
+        Fragments,
+        All
+    }
+}

@@ -1,0 +1,33 @@
+using System;
+
+namespace AtomicDb.Data_Models
+{
+    public class ChartDataModel
+    {
+        public int Id { get; set; }
+
+        public string Title { get; set; }
+
+        public string Name { get; set; }
+
+        public DateTime? StartDate { get; set; }
+
+        public DateTime? EndDate { get; set; }
+
+        public int Month { get; set; }
+
+        public int Year { get; set; }
+
+        public int WordTarget { get; set; }
+
+        public int TimeTarget { get; set; }
+
+        public string UniqueId { get; set; }
+
+        public string DeleteId { get; set; }
+
+        public int Type { get; set; }
+
+        public int Status { get; set; } 
+    }
+}

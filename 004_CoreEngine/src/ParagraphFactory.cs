@@ -1,0 +1,22 @@
+using Core.Common;
+
+namespace Core.Engine
+{
+    public static class ParagraphFactory
+    {
+        public static ISmartParagraph CreateInstence()
+        {
+            ISmartParagraph p = null;
+            switch (Config.AppplicationType)
+            {
+                case AppType.Native:
+                    p = new WordParagraph();
+                    break;
+                case AppType.DevExpress:
+                    p = new DevExpressParagraph(null, null);
+                    break;
+            }
+            return p;
+        }
+    }
+}

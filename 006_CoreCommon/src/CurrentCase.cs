@@ -1,0 +1,10 @@
+namespace Core.Common
+{
+    public enum CurrentCase
+    {
+        Regular,
+        Upper,
+        Lower,
+        Title,
+    }
+}

@@ -1,0 +1,12 @@
+namespace Core.Common
+{
+    public enum ItemColor
+    {
+        One=1,
+        Two,
+        Three,
+        Four,
+        Five,
+        Six
+    }
+}

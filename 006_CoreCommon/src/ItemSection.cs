@@ -1,0 +1,17 @@
+namespace Core.Common
+{
+    public enum ItemSection
+    {
+        Book = 1,
+        Characters,
+        Locations,
+        Planning,
+        Fragments,
+        Research,
+        Notes,
+        Recent,
+        SearchAll,
+        IxteTo,
+        WordCount,
+    }
+}

@@ -1,0 +1,12 @@
+namespace Core.Common
+{
+    public enum IxteToProduct
+    {
+        Desktop,
+        AddinCreative,
+        AddinCreativePlus,
+        AddinPro,
+        AddinEnterprise,
+        AddinAtomic,
+    }
+}

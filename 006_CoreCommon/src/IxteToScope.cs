@@ -1,0 +1,9 @@
+namespace Core.Common
+{
+    public enum IxteToScope
+    {
+        Scene,
+        Folder,
+        Document,
+    }
+}

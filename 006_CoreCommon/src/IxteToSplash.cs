@@ -1,0 +1,12 @@
+namespace Core.Common
+{
+    public enum IxteToSplash
+    {
+        None,
+        Website,
+        Forums,
+        UpdateLicense,
+        Buy,
+        Updates
+    }
+}

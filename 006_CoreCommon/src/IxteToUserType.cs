@@ -1,0 +1,10 @@
+namespace Core.Common
+{
+    public enum IxteToUserType
+    {
+        Licensed,
+        Pro,
+        Trial,
+        Expired,
+    }
+}

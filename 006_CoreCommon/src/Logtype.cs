@@ -1,0 +1,8 @@
+namespace Core.Common
+{
+    public enum Logtype
+    {
+        LogStandard,
+        LogDebug
+    }
+}

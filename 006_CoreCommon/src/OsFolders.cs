@@ -1,0 +1,17 @@
+namespace Core.Common
+{
+    public enum OsFolders
+    {
+        MyDocs,
+        MyDocsAs,
+        MyDocsSew,
+        MyDocsSewPro,
+        MyDocsSewProProjects,
+        MyPictures,
+        AppDataAs,
+        AppDataSew,
+        HiddenFolderAs,
+        HiddenMetaFolder,
+        HiddenFolderSew,
+    }
+}

@@ -1,0 +1,14 @@
+using Core.Common.Helpers;
+using static Core.Common.Helpers.FileHelper;
+
+namespace Core.Common.Settings
+{
+    public class Project
+    {
+        public string Name { get; set; }
+        public string Folder { get; set; }
+
+        public string FolderPath => GeneralHelper.GetOsFolder(OsFolders.MyDocsSewProProjects) + Folder + @"\";
+
+    }
+}
