@@ -3,7 +3,6 @@ using System.Collections.Generic;
 using System.IO;
 using Core.Common.Settings;
 using Core.Common.Helpers;
-using static Core.Common.Helpers.FileHelper;	
 
 
 namespace Core.Common
@@ -99,15 +98,15 @@ namespace Core.Common
             Settings = true;
             ChecksPanelOnRight = true;
 
-            WorkingFolder = GeneralHelper.GetOsFolder(Config.AppplicationType == AppType.IxteTo ? OsFolders.HiddenFolderSew : OsFolders.HiddenFolderSEShared);
+            WorkingFolder = GeneralHelper.GetOsFolder(Config.AppplicationType == AppType.Word ? OsFolders.HiddenFolderSew : OsFolders.HiddenFolderAs);
             ExeFolder = GeneralHelper.GetExeFolder();
             FilesFolder = ExeFolder + @"Files\";
-            WorkingFilesFolder = GeneralHelper.GetOsFolder(Config.AppplicationType == AppType.IxteTo ? OsFolders.MyDocsSew : OsFolders.HiddenFolderSEShared) + @"Custom Files\";
+            WorkingFilesFolder = GeneralHelper.GetOsFolder(Config.AppplicationType == AppType.Word ? OsFolders.MyDocsSew : OsFolders.HiddenFolderAs) + @"Custom Files\";
             CustomFilesInstallFolder = ExeFolder + @"Custom Files\";
             Directory.CreateDirectory(WorkingFolder);
             Directory.CreateDirectory(WorkingFilesFolder);
 
-            MyDocsFolder = GeneralHelper.GetOsFolder(Config.AppplicationType == AppType.IxteTo ? OsFolders.MyDocsSew : OsFolders.MyDocs);
+            MyDocsFolder = GeneralHelper.GetOsFolder(Config.AppplicationType == AppType.Word ? OsFolders.MyDocsSew : OsFolders.MyDocs);
             Directory.CreateDirectory(MyDocsFolder);
 
             GeneralHelper.CopyFolderContents(CustomFilesInstallFolder, WorkingFilesFolder, false);
@@ -116,7 +115,7 @@ namespace Core.Common
 
             LicenseStatus = LicenseStatus.Invalid;
 
-            if (Config.AppplicationType == AppType.IxteTo)
+            if (Config.AppplicationType == AppType.Word)
             {
                 if (File.Exists(WorkingFolder + "lcf.selc"))
                 {
@@ -278,7 +277,7 @@ namespace Core.Common
                     strings.Add(@"e2=true");
                 }
 
-                var fileName = Config.AppplicationType == AppType.IxteTo ? @"settings.dat" : @"sesettings.dat";
+                var fileName = Config.AppplicationType == AppType.Word ? @"settings.dat" : @"sesettings.dat";
 
                 var path = WorkingFolder + fileName;
                 GeneralHelper.WriteFile(strings, path);
@@ -301,7 +300,7 @@ namespace Core.Common
         {
             try
             {
-                string fileName = Config.AppplicationType == AppType.IxteTo ? @"settings.dat" : @"sesettings.dat";
+                string fileName = Config.AppplicationType == AppType.Word ? @"settings.dat" : @"sesettings.dat";
 
                 var path = WorkingFolder + fileName;
 
@@ -354,7 +353,7 @@ namespace Core.Common
                                 Scope = value;
                                 break;
                             case "LastUpdatedDate":
-                                if (Config.AppplicationType == AppType.IxteTo)
+                                if (Config.AppplicationType == AppType.Word)
                                 {
                                     LastUpdatedDate = value;
                                     try

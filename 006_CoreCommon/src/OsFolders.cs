@@ -13,5 +13,6 @@ namespace Core.Common
         HiddenFolderAs,
         HiddenMetaFolder,
         HiddenFolderSew,
+        Desktop,
     }
 }

@@ -1,6 +1,5 @@
 using System;
 using System.Collections.Generic;
-using static Core.Common.Helpers.FileHelper;
 
 namespace Core.Common.Helpers
 {

@@ -1,7 +1,6 @@
 using System;
 using System.IO;
 using Core.Common.Settings;
-using static Core.Common.Helpers.FileHelper;
 
 namespace Core.Common.Helpers
 {
@@ -12,7 +11,7 @@ namespace Core.Common.Helpers
             try
             {
                 var folder = GeneralHelper.GetOsFolder(OsFolders.MyDocsSewPro);
-                var createBackgroundImage = !Directory.Exists(folder);
+                var createBackgroundImage = !File.Exists(folder + IxteToConst.SewProLogoFile);
                 Directory.CreateDirectory(folder);
 
                 Directory.CreateDirectory(GeneralHelper.GetOsFolder(OsFolders.MyDocsSewProProjects));

@@ -2,7 +2,6 @@ using System;
 using System.Collections.Generic;
 using System.Linq;
 using Core.Common.Helpers;
-using static Core.Common.Helpers.FileHelper;
 
 namespace Core.Common.Settings
 {

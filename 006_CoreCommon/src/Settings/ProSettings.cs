@@ -1,6 +1,5 @@
 using System;
 using Core.Common.Helpers;
-using static Core.Common.Helpers.FileHelper;
 
 namespace Core.Common.Settings
 {

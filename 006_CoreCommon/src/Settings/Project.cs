@@ -1,5 +1,4 @@
 using Core.Common.Helpers;
-using static Core.Common.Helpers.FileHelper;
 
 namespace Core.Common.Settings
 {

@@ -1,0 +1,40 @@
+using System.Globalization;
+
+namespace Core.Common
+{
+    public static class StringsHelper
+    {
+        // part 0 is the key and part 1 the value of a "key=value" settings line.
+        public static string GetSettingsValue(string line, int part)
+        {
+            return part == 0 ? GetBefore(line, AtomicConst.Delim) : GetAfter(line, AtomicConst.Delim);
+        }
+
+        public static string GetBefore(string s, string separator)
+        {
+            var pos = s.IndexOf(separator, System.StringComparison.Ordinal);
+            return pos < 0 ? s : s.Substring(0, pos);
+        }
+
+        public static string GetAfter(string s, string separator)
+        {
+            var pos = s.IndexOf(separator, System.StringComparison.Ordinal);
+            return pos < 0 ? string.Empty : s.Substring(pos + separator.Length);
+        }
+
+        public static int StrToIntDef(this string s, int defaultValue)
+        {
+            return int.TryParse(s, NumberStyles.Integer, CultureInfo.InvariantCulture, out var value) ? value : defaultValue;
+        }
+
+        public static string NewParam(string name, string value)
+        {
+            return $"{name}{AtomicConst.Delim}{value}";
+        }
+
+        public static string BoolValue(bool value)
+        {
+            return value ? SharedConsts.True : "False";
+        }
+    }
+}
