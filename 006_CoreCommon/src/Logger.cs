@@ -7,7 +7,7 @@ namespace Core.Common
     {
         private static readonly object LogLock = new object();
 
-        public static string LogFile =>
+        private static string LogFile =>
             Config.AppplicationType == AppType.Word
                 ? GeneralHelper.GetOsFolder(OsFolders.HiddenFolderSew) + IxteToConst.IxteToLogFile + ".txt"
                 : GeneralHelper.GetOsFolder(OsFolders.AppDataAs) + AtomicConst.AtomicLogFile + ".txt";

@@ -1,3 +1,4 @@
+using System;
 using System.Globalization;
 
 namespace Core.Common
@@ -12,13 +13,13 @@ namespace Core.Common
 
         public static string GetBefore(string s, string separator)
         {
-            var pos = s.IndexOf(separator, System.StringComparison.Ordinal);
+            var pos = s.IndexOf(separator, StringComparison.Ordinal);
             return pos < 0 ? s : s.Substring(0, pos);
         }
 
         public static string GetAfter(string s, string separator)
         {
-            var pos = s.IndexOf(separator, System.StringComparison.Ordinal);
+            var pos = s.IndexOf(separator, StringComparison.Ordinal);
             return pos < 0 ? string.Empty : s.Substring(pos + separator.Length);
         }
 
