@@ -9,48 +9,22 @@ namespace Core.Common
     {
         public static string GetOsFolder(OsFolders folder)
         {
-            string path;
-            switch (folder)
+            var path = folder switch
             {
-                case OsFolders.MyDocs:
-                    path = Environment.GetFolderPath(Environment.SpecialFolder.MyDocuments);
-                    break;
-                case OsFolders.MyDocsAs:
-                    path = Path.Combine(GetOsFolder(OsFolders.MyDocs), AtomicConst.NewAtomicName);
-                    break;
-                case OsFolders.MyDocsSew:
-                    path = Path.Combine(GetOsFolder(OsFolders.MyDocs), IxteToConst.IxteToName);
-                    break;
-                case OsFolders.MyDocsSewPro:
-                    path = Path.Combine(GetOsFolder(OsFolders.MyDocsSew), IxteToConst.IxteToPro);
-                    break;
-                case OsFolders.MyDocsSewProProjects:
-                    path = Path.Combine(GetOsFolder(OsFolders.MyDocsSewPro), IxteToConst.IxteToProjects);
-                    break;
-                case OsFolders.MyPictures:
-                    path = Environment.GetFolderPath(Environment.SpecialFolder.MyPictures);
-                    break;
-                case OsFolders.AppDataAs:
-                    path = Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.ApplicationData), AtomicConst.AtomicProductName);
-                    break;
-                case OsFolders.AppDataSew:
-                    path = Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.ApplicationData), IxteToConst.SEWProductName);
-                    break;
-                case OsFolders.HiddenFolderAs:
-                    path = Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.LocalApplicationData), AtomicConst.HiddenFolderAs);
-                    break;
-                case OsFolders.HiddenMetaFolder:
-                    path = Path.Combine(GetOsFolder(OsFolders.HiddenFolderAs), AtomicConst.DbFolder);
-                    break;
-                case OsFolders.HiddenFolderSew:
-                    path = Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.LocalApplicationData), IxteToConst.HiddenFolderSew);
-                    break;
-                case OsFolders.Desktop:
-                    path = Environment.GetFolderPath(Environment.SpecialFolder.DesktopDirectory);
-                    break;
-                default:
-                    throw new ArgumentOutOfRangeException(nameof(folder));
-            }
+                OsFolders.MyDocs => Environment.GetFolderPath(Environment.SpecialFolder.MyDocuments),
+                OsFolders.MyDocsAs => Path.Combine(GetOsFolder(OsFolders.MyDocs), AtomicConst.NewAtomicName),
+                OsFolders.MyDocsSew => Path.Combine(GetOsFolder(OsFolders.MyDocs), IxteToConst.IxteToName),
+                OsFolders.MyDocsSewPro => Path.Combine(GetOsFolder(OsFolders.MyDocsSew), IxteToConst.IxteToPro),
+                OsFolders.MyDocsSewProProjects => Path.Combine(GetOsFolder(OsFolders.MyDocsSewPro), IxteToConst.IxteToProjects),
+                OsFolders.MyPictures => Environment.GetFolderPath(Environment.SpecialFolder.MyPictures),
+                OsFolders.AppDataAs => Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.ApplicationData), AtomicConst.AtomicProductName),
+                OsFolders.AppDataSew => Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.ApplicationData), IxteToConst.SEWProductName),
+                OsFolders.HiddenFolderAs => Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.LocalApplicationData), AtomicConst.HiddenFolderAs),
+                OsFolders.HiddenMetaFolder => Path.Combine(GetOsFolder(OsFolders.HiddenFolderAs), AtomicConst.DbFolder),
+                OsFolders.HiddenFolderSew => Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.LocalApplicationData), IxteToConst.HiddenFolderSew),
+                OsFolders.Desktop => Environment.GetFolderPath(Environment.SpecialFolder.DesktopDirectory),
+                _ => throw new ArgumentOutOfRangeException(nameof(folder)),
+            };
 
             Directory.CreateDirectory(path);
             return path.TrimEnd(Path.DirectorySeparatorChar) + Path.DirectorySeparatorChar;
