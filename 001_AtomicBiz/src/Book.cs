@@ -40,7 +40,7 @@ public class Book
     {
         this.AtomicFile = new AtomicFile();
         if (!this.AtomicFile.Load(atomicFile))
-            Logger.Log("Could not load atomic file", Logtype.Error);
+            Logger.Log("Could not load atomic file", Logtype.LogStandard);
         this.BookFolder = System.IO.Path.GetDirectoryName(atomicFile);
         this.DatabaseFolder = string.Format("{0}\\{1}", (object) this.BookFolder, (object) ".atomic");
         this.DbFile = string.Format("{0}\\{1}", (object) this.DatabaseFolder, (object) "atomic.meta");
@@ -51,7 +51,7 @@ public class Book
     {
         this.AtomicFile = new AtomicFile();
         if (!this.AtomicFile.Load(bookFile))
-            Logger.Log("Could not load atomic file", Logtype.Error);
+            Logger.Log("Could not load atomic file", Logtype.LogStandard);
         this.BookFolder = System.IO.Path.GetDirectoryName(bookFile);
         this.DocumentsFolder = string.Format("{0}\\{1}", (object) this.BookFolder, (object) "Documents");
         GeneralHelper.CreateFolderIfMissing(this.DocumentsFolder, true);
@@ -65,7 +65,8 @@ public class Book
         GeneralHelper.CreateFolderIfMissing(this.SceneBackupFolder, true);
         this.ExeFolder = GeneralHelper.GetExeFolder();
         this.DbFile = string.Format("{0}\\{1}", (object) this.DatabaseFolder, (object) "atomic.meta");
-        this.DocumentFormat = FileType.rtf;
+        AtomicDb.Action.DbFile = this.DbFile;
+        this.DocumentFormat = FileType.FileRtf;
         Recent_Books.RecentBooksList.UpdateRecentBooksList(string.Format("{0}\\{1}", (object) this.BookFolder, (object) "atomic.scribbler"));
         return System.IO.File.Exists(this.DbFile);
     }
@@ -96,11 +97,11 @@ public class Book
         try
         {
             string originalName = bookName;
-            Logger.Log(string.Format("Create new book. Name: {0}", (object) bookName), Logtype.Info);
+            Logger.Log(string.Format("Create new book. Name: {0}", (object) bookName), Logtype.LogStandard);
             if (GeneralHelper.IsInvalidFolder(bookName))
             {
                 bookName = GeneralHelper.MakeValidFolder(bookName);
-                Logger.Log(string.Format("Invalid characters in Book Name. Old name: {0}, New Name: {1}", (object) originalName, (object) bookName), Logtype.Error);
+                Logger.Log(string.Format("Invalid characters in Book Name. Old name: {0}, New Name: {1}", (object) originalName, (object) bookName), Logtype.LogStandard);
             }
             bookName = bookName.Truncate(50);
             if (string.IsNullOrEmpty(bookName))
@@ -124,15 +125,15 @@ public class Book
             string sourceFileName = string.Format("{0}{1}", (object) this.ExeFolder, (object) "atomic.meta");
             string dbFile = string.Format("{0}\\{1}", (object) this.DatabaseFolder, (object) "atomic.meta");
             if (GeneralHelper.CopyFile(sourceFileName, dbFile, true))
-                this.DbFile = dbFile;
-            this.DocumentFormat = FileType.rtf;
+                AtomicDb.Action.DbFile = this.DbFile = dbFile;
+            this.DocumentFormat = FileType.FileRtf;
             new AtomicFile(originalName, this.BookFolder).Write();
             Recent_Books.RecentBooksList.UpdateRecentBooksList(string.Format("{0}\\{1}", (object) this.BookFolder, (object) "atomic.scribbler"));
             return System.IO.File.Exists(dbFile);
         }
         catch (Exception ex)
         {
-            Logger.Log(string.Format("Error creating book. Message: {0}", (object) ex.Message), Logtype.Error);
+            Logger.Log(string.Format("Error creating book. Message: {0}", (object) ex.Message), Logtype.LogStandard);
             return false;
         }
     }
@@ -156,7 +157,7 @@ public class Book
     public string GetFileName(TreeItemViewModel item)
     {
         string str = string.Empty;
-        if (item.ItemType == ItemType.Document || item.ItemType == ItemType.Note)
+        if (item.ItemType == ItemType.Scene || item.ItemType == ItemType.Note)
         {
             FileType documentType = Get.DocumentType(item.ID);
             str = this.GetFilename(item.ID, item.ItemSection, documentType);
@@ -194,7 +195,7 @@ public class Book
         if (itemDetails != null)
         {
             string path = string.Empty;
-            if (itemDetails.ItemType == ItemType.Document)
+            if (itemDetails.ItemType == ItemType.Scene)
             {
                 FileType documentType = Get.DocumentType(item);
                 path = this.GetFilename(item, itemDetails.ItemSection, documentType);

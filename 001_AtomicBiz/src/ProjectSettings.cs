@@ -11,7 +11,7 @@ namespace AtomicBiz
     {
         public ProjectSettings()
         {
-            OpenLeftSection = ItemSection.ContentSection;
+            OpenLeftSection = ItemSection.Book;
             OpenItems = new List<int>();
             OpenNotes = new List<int>();
             ActiveItemId = 0;
@@ -129,7 +129,7 @@ namespace AtomicBiz
                 {
                     if (StringsHelper.GetSettingsValue(line, 0) == this._ParamOpenLeftSection)
                     {
-                        OpenLeftSection = StringExtension.ToEnum<ItemSection>(StringsHelper.GetSettingsValue(line, 1), ItemSection.ContentSection);
+                        OpenLeftSection = StringExtension.ToEnum<ItemSection>(StringsHelper.GetSettingsValue(line, 1), ItemSection.Book);
                     }
                     else if (StringsHelper.GetSettingsValue(line, 0) == this._ParamActiveItem)
                     {

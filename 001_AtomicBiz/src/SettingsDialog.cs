@@ -19,6 +19,7 @@ namespace AtomicBiz
                 FullFileName = string.Format("{0}\\{1}", folder, FileName);
 
                 LockStream = System.IO.File.Create(FullFileName);
+                LockStream.Lock(0, 0);
                 return true;
             }
             catch (Exception exception)
@@ -57,10 +58,13 @@ namespace AtomicBiz
                     try
                     {
                         System.IO.FileInfo fi = new System.IO.FileInfo(file);
-                        lfStream = fi.Open(System.IO.FileMode.Open, System.IO.FileAccess.Read, System.IO.FileShare.None);
+                        lfStream = fi.Open(System.IO.FileMode.Open, System.IO.FileAccess.ReadWrite, System.IO.FileShare.None);
+                        lfStream.Lock(0, 0);
                     }
                     catch (System.IO.IOException)
                     {
+                        lfStream?.Close();
+                        lfStream = null;
                         return true;
                     }
                     finally
@@ -293,8 +297,8 @@ namespace AtomicBiz
 
         public AppSettings()
         {
-            NewBookFolder = GeneralHelper.GetOsFolder(OsFolders.Documents);
-            BrowseBookFolder = GeneralHelper.GetOsFolder(OsFolders.Documents);
+            NewBookFolder = GeneralHelper.GetOsFolder(OsFolders.MyDocs);
+            BrowseBookFolder = GeneralHelper.GetOsFolder(OsFolders.MyDocs);
             BackupFolder = GeneralHelper.GetOsFolder(OsFolders.Desktop);
             ExportFolder = GeneralHelper.GetOsFolder(OsFolders.Desktop);
             ImportFolder = GeneralHelper.GetOsFolder(OsFolders.Desktop);

@@ -6,7 +6,8 @@ namespace AtomicDb
 {
     public class Action
     {
-        public static string ConnectionString => $"Data Source={DbFile};FailIfMissing=True;";
+        // The code builds paths with backslashes; the native library gets this system's separator.
+        public static string ConnectionString => $"Data Source={DbFile?.Replace('\\', System.IO.Path.DirectorySeparatorChar)};FailIfMissing=True;";
 
         public static string DbFile { private get; set; }
 

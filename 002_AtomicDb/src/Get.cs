@@ -74,7 +74,7 @@ namespace AtomicDb
                             chart.WordTarget = Convert.ToInt32(r["WordTarget"]);
                             chart.TimeTarget = r.IsDBNull(8) ? 0 : Convert.ToInt32(r["TimeTarget"]);
                             chart.UniqueId = r["UniqueId"].ToString();
-                            chart.DeleteId = r.IsDBNull(10) ? string.Empty : r["DeleteId"].ToString();
+                            chart.DeleteId = r.IsDBNull(11) ? string.Empty : r["DeleteId"].ToString();
                             chart.Type = Convert.ToInt32(r["Type"]);
                             chart.Status = Convert.ToInt32(r["Status"]);
 
@@ -114,7 +114,7 @@ namespace AtomicDb
                                 WordTarget = Convert.ToInt32(r["WordTarget"]),
                                 TimeTarget = r.IsDBNull(8) ? 0 : Convert.ToInt32(r["TimeTarget"]),
                                 UniqueId = r["UniqueId"].ToString(),
-                                DeleteId = r.IsDBNull(10) ? string.Empty : r["DeleteId"].ToString(),
+                                DeleteId = r.IsDBNull(11) ? string.Empty : r["DeleteId"].ToString(),
                                 Type = Convert.ToInt32(r["Type"]),
                                 Status = Convert.ToInt32(r["Status"])
                             };                            
@@ -158,7 +158,7 @@ namespace AtomicDb
                                 WordTarget = Convert.ToInt32(r["WordTarget"]),
                                 TimeTarget = r.IsDBNull(8) ? 0 : Convert.ToInt32(r["TimeTarget"]),
                                 UniqueId = r["UniqueId"].ToString(),
-                                DeleteId = r.IsDBNull(10) ? string.Empty : r["DeleteId"].ToString(),
+                                DeleteId = r.IsDBNull(11) ? string.Empty : r["DeleteId"].ToString(),
                                 Type = Convert.ToInt32(r["Type"]),
                                 Status = Convert.ToInt32(r["Status"])
                             };
@@ -249,7 +249,7 @@ namespace AtomicDb
                     cmd.Parameters.Add(new SQLiteParameter("@section", section));
 
                     // Only one root per type
-                    cmd.Parameters.Add(new SQLiteParameter("@type", ItemType.Root));
+                    cmd.Parameters.Add(new SQLiteParameter("@type", ItemType.Book));
 
                     id = Convert.ToInt32(cmd.ExecuteScalar());
                 }
@@ -287,7 +287,7 @@ namespace AtomicDb
                             date = Convert.ToInt64(r["Date2"]);
                             if (date != 0)
                             {
-                                meta.Date1 = DateHelper.ConvertLongDateToDateTime(date);
+                                meta.Date2 = DateHelper.ConvertLongDateToDateTime(date);
                             }
 
                             data.Add(meta);
@@ -400,7 +400,7 @@ namespace AtomicDb
                     }
                 }
 
-                return FileType.Text;
+                return FileType.FileText;
             }
         }
 
@@ -521,11 +521,11 @@ namespace AtomicDb
                             // set parent to the root of the appropriate type.
                             if (item.ItemId == item.ParentId)
                             {
-                                int novelRootId = Get.RootItemIdForSection(ItemSection.Novel);
+                                int novelRootId = Get.RootItemIdForSection(ItemSection.Book);
                                 int notesRootId = Get.RootItemIdForSection(ItemSection.Notes);
                                 int researchRootId = Get.RootItemIdForSection(ItemSection.Research);
 
-                                var rootItem = items.FirstOrDefault(i => i.ItemType == ItemType.Root);
+                                var rootItem = items.FirstOrDefault(i => i.ItemType == ItemType.Book);
                                 if(rootItem != null)
                                 {
                                     if(section == ItemSection.Notes)
@@ -544,7 +544,7 @@ namespace AtomicDb
                                 }
 
 
-                                Logger.Log($"Parent, child the same: ID {item.ItemId}", Logtype.AtomicQuirk);
+                                Logger.Log($"Parent, child the same: ID {item.ItemId}", Logtype.LogDebug);
                             }
 
                             var dt = DateHelper.ConvertLongDateToDateTime(Convert.ToInt64(r["DateCreated"]));                            
@@ -588,6 +588,27 @@ namespace AtomicDb
             {
                 db.Open();
                 var items = new List<ItemDataModel>();
+
+                using (var cmd = new SQLiteCommand(@"select MetaData.*, Files.Extension as Extension from MetaData
+                    left join Files ON MetaData.ID = Files.ItemId where MetaData.Status = @status;", db))
+                {
+                    cmd.Parameters.Add(new SQLiteParameter("@status", (int)ItemStatus.Trash));
+                    using (var r = cmd.ExecuteReader())
+                    {
+                        while (r.Read())
+                        {
+                            items.Add(new ItemDataModel()
+                            {
+                                ItemId = Convert.ToInt32(r["ID"]),
+                                ItemType = (ItemType)Convert.ToInt32(r["ItemType"]),
+                                ItemSection = (ItemSection)Convert.ToInt32(r["Section"]),
+                                Caption = r["UserDefinedName"].ToString(),
+                                FileExtension = r["Extension"].ToString()
+                            });
+                        }
+                    }
+                }
+
                 return items;
             }
         }

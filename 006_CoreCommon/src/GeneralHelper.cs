@@ -2,6 +2,7 @@ using System;
 using System.Collections.Generic;
 using System.Drawing;
 using System.IO;
+using System.Linq;
 
 namespace Core.Common
 {
@@ -34,6 +35,75 @@ namespace Core.Common
         {
             var folder = AppDomain.CurrentDomain.BaseDirectory;
             return folder.TrimEnd(Path.DirectorySeparatorChar) + Path.DirectorySeparatorChar;
+        }
+
+        public static void CreateFolderIfMissing(string folder, bool logError)
+        {
+            try
+            {
+                Directory.CreateDirectory(folder);
+            }
+            catch (Exception ex)
+            {
+                if (logError)
+                {
+                    Logger.LogException(ex, false);
+                }
+            }
+        }
+
+        private static readonly char[] InvalidFolderChars = "<>:\"/\\|?*".ToCharArray();
+
+        public static bool IsInvalidFolder(string name)
+        {
+            return name.IndexOfAny(InvalidFolderChars) >= 0 || name.IndexOfAny(Path.GetInvalidFileNameChars()) >= 0;
+        }
+
+        public static string MakeValidFolder(string name)
+        {
+            return new string(name.Where(c => !IsInvalidFolder(c.ToString())).ToArray()).Trim();
+        }
+
+        // The folder "name" inside "folder", or the first free one of "name (2)", "name (3)"...
+        public static string GetNextFolderName(string folder, string name)
+        {
+            var path = Path.Combine(folder, name).TrimEnd('\\', '/');
+            var next = path;
+            for (var i = 2; Directory.Exists(next); i++)
+            {
+                next = $"{path} ({i})";
+            }
+
+            return next;
+        }
+
+        public static bool CopyFile(string source, string destination, bool overwrite)
+        {
+            try
+            {
+                File.Copy(source, destination, overwrite);
+                return File.Exists(destination);
+            }
+            catch (Exception ex)
+            {
+                Logger.LogException(ex, false);
+                return false;
+            }
+        }
+
+        public static string GetFileType(FileType type)
+        {
+            return type switch
+            {
+                FileType.FileDocx => ".docx",
+                FileType.FileOdt => ".odt",
+                FileType.FileRtf => ".rtf",
+                FileType.FileText => ".txt",
+                FileType.FileDoc => ".doc",
+                FileType.FilePdf => ".pdf",
+                FileType.FileHtml => ".html",
+                _ => string.Empty,
+            };
         }
 
         public static void LoadFile(List<string> lines, string path)

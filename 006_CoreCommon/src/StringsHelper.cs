@@ -28,6 +28,16 @@ namespace Core.Common
             return int.TryParse(s, NumberStyles.Integer, CultureInfo.InvariantCulture, out var value) ? value : defaultValue;
         }
 
+        public static long StrToLongDef(string s, long defaultValue)
+        {
+            return long.TryParse(s, NumberStyles.Integer, CultureInfo.InvariantCulture, out var value) ? value : defaultValue;
+        }
+
+        public static string Truncate(this string s, int length)
+        {
+            return s == null || s.Length <= length ? s : s.Substring(0, length);
+        }
+
         public static string NewParam(string name, string value)
         {
             return $"{name}{AtomicConst.Delim}{value}";

@@ -12,7 +12,7 @@ namespace AtomicBiz.Recent_Books
             var result = new List<AtomicFile>();
             try
             {
-                var filename = $"{GeneralHelper.GetOsFolder(OsFolders.Recent)}recentbooks.txt";
+                var filename = $"{GeneralHelper.GetOsFolder(OsFolders.AppDataAs)}recentbooks.txt";
                 if (File.Exists(filename))
                 {
                     var lines = new List<string>();
@@ -38,13 +38,12 @@ namespace AtomicBiz.Recent_Books
         {
             try
             {
-                var filename = $"{GeneralHelper.GetOsFolder(OsFolders.Recent)}recentbooks.txt";
+                var filename = $"{GeneralHelper.GetOsFolder(OsFolders.AppDataAs)}recentbooks.txt";
                 var lines = new List<string>();
-                currentBook = currentBook.ToLower();
                 if (File.Exists(filename))
                 {
                     GeneralHelper.LoadFile(lines, filename);
-                    lines.Remove(currentBook);
+                    lines.RemoveAll(line => string.Equals(line, currentBook, System.StringComparison.OrdinalIgnoreCase));
                 }
                 lines.Insert(0, currentBook);
                 GeneralHelper.WriteFile(lines, filename);
@@ -59,7 +58,7 @@ namespace AtomicBiz.Recent_Books
         {
             try
             {
-                var filename = $"{GeneralHelper.GetOsFolder(OsFolders.Recent)}recentbooks.txt";
+                var filename = $"{GeneralHelper.GetOsFolder(OsFolders.AppDataAs)}recentbooks.txt";
                 var lines = new List<string>();
                 if (File.Exists(filename))
                 {
@@ -85,7 +84,7 @@ namespace AtomicBiz.Recent_Books
         {
             try
             {
-                var filename = $"{GeneralHelper.GetOsFolder(OsFolders.Recent)}recentbooks.txt";
+                var filename = $"{GeneralHelper.GetOsFolder(OsFolders.AppDataAs)}recentbooks.txt";
                 var lines = new List<string>();
                 if (File.Exists(filename))
                 {

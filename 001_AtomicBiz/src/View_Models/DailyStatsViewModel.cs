@@ -25,7 +25,7 @@ namespace AtomicBiz.View_Models
             get
             {
                 long wordCount = 0;
-                if (Type == StatsType.Documents)
+                if (Type == StatsType.Document)
                 {
                     wordCount = PreviousDay == null
                                     ? DocWordCount
@@ -63,7 +63,7 @@ namespace AtomicBiz.View_Models
             get
             {
                 long wordCount = 0;
-                if (Type == StatsType.Documents)
+                if (Type == StatsType.Document)
                 {
                     wordCount = DocWordCount;
                 }

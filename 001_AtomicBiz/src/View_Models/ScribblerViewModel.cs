@@ -10,8 +10,8 @@ namespace AtomicBiz.View_Models
         {
             get
             {
-                return ContentTree.First(i => i.ItemType == ItemType.BookItem
-                                              && i.ItemSection == ItemSection.ContentSection).Caption;
+                return ContentTree.First(i => i.ItemType == ItemType.Book
+                                              && i.ItemSection == ItemSection.Book).Caption;
             }
         }
 

@@ -27,7 +27,7 @@ namespace AtomicBiz.View_Models
 
         public bool IsCopy()
         {
-            if (Categories != null && Categories.Contains((int)DocumentCategories.Copy)) 
+            if (Categories != null && Categories.Contains(AtomicConst.CopyCat)) 
                 return true;
             return false;
         }
@@ -84,7 +84,7 @@ namespace AtomicBiz.View_Models
         {
             switch (this.ItemType)
             {
-                case ItemType.BookItem:
+                case ItemType.Book:
                     return "book";
                 case ItemType.File:
                     return "file";
@@ -92,7 +92,7 @@ namespace AtomicBiz.View_Models
                     return "folder";
                 case ItemType.Note:
                     return "note";
-                case ItemType.BookMark:
+                case ItemType.BookmarkExt:
                     return "bookmark";
                 default:
                     return "scene";
