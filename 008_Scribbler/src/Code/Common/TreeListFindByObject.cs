@@ -8,8 +8,6 @@ using AtomicBiz.OtherObjects;
 using AtomicBiz.View_Models;
 using AtomicService.Helper;
 using DevExpress.Data;
-using DevExpress.XtraGrid.Views.Tile;
-using DevExpress.XtraSpellChecker.Native;
 using DevExpress.XtraTreeList.Nodes;
 using DevExpress.XtraTreeList.Nodes.Operations;
 using TreeView = System.Windows.Forms.TreeView;

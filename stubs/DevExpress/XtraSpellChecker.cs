@@ -1,0 +1,70 @@
+// Stand-in for the DevExpress WinForms suite: the spell checker of DevExpress.XtraSpellChecker as
+// a word list checker. A word is spelt right when one of the checker's dictionaries or of the
+// shared dictionary storages holds it.
+using System;
+using System.Collections.Generic;
+using System.ComponentModel;
+using System.IO;
+using System.Linq;
+
+namespace DevExpress.XtraSpellChecker
+{
+    /// <summary>
+    /// A list of words, compared without regard to case; Load reads one word a line from
+    /// DictionaryPath.
+    /// </summary>
+    public class SpellCheckerCustomDictionary
+    {
+        private readonly HashSet<string> words = new HashSet<string>(StringComparer.OrdinalIgnoreCase);
+
+        public string DictionaryPath { get; set; }
+
+        public void Load()
+        {
+            words.Clear();
+            foreach (var line in File.ReadAllLines(DictionaryPath))
+                AddWord(line);
+        }
+
+        public void AddWord(string word)
+        {
+            if (!string.IsNullOrWhiteSpace(word))
+                words.Add(word.Trim());
+        }
+
+        public bool Contains(string word) => words.Contains(word);
+    }
+
+    /// <summary>
+    /// Dictionaries that every spell checker of the program uses.
+    /// </summary>
+    public class SharedDictionaryStorage : Component
+    {
+        internal static readonly List<SharedDictionaryStorage> Storages = new List<SharedDictionaryStorage>();
+
+        public SharedDictionaryStorage()
+        {
+            Storages.Add(this);
+        }
+
+        public List<SpellCheckerCustomDictionary> Dictionaries { get; } = new List<SpellCheckerCustomDictionary>();
+
+        protected override void Dispose(bool disposing)
+        {
+            Storages.Remove(this);
+            base.Dispose(disposing);
+        }
+    }
+
+    public class SpellChecker : Component
+    {
+        public List<SpellCheckerCustomDictionary> Dictionaries { get; } = new List<SpellCheckerCustomDictionary>();
+        public bool UseSharedDictionaries { get; set; } = true;
+
+        public bool IsMisspelledWord(string word)
+        {
+            var shared = UseSharedDictionaries ? SharedDictionaryStorage.Storages.SelectMany(s => s.Dictionaries) : Enumerable.Empty<SpellCheckerCustomDictionary>();
+            return !Dictionaries.Concat(shared).Any(d => d.Contains(word));
+        }
+    }
+}
