@@ -95,13 +95,13 @@ namespace Core.Common
         {
             return type switch
             {
-                FileType.FileDocx => ".docx",
-                FileType.FileOdt => ".odt",
-                FileType.FileRtf => ".rtf",
-                FileType.FileText => ".txt",
-                FileType.FileDoc => ".doc",
-                FileType.FilePdf => ".pdf",
-                FileType.FileHtml => ".html",
+                FileType.FileDocx => AtomicConst.FileDocx,
+                FileType.FileOdt => AtomicConst.FileOdt,
+                FileType.FileRtf => AtomicConst.FileRtf,
+                FileType.FileText => AtomicConst.FileTxt,
+                FileType.FileDoc => AtomicConst.FileDoc,
+                FileType.FilePdf => AtomicConst.FilePdf,
+                FileType.FileHtml => AtomicConst.FileHtml,
                 _ => string.Empty,
             };
         }

@@ -92,8 +92,6 @@ namespace DevExpress.XtraBars
 
         public event ItemClickEventHandler ItemClick;
 
-        public void PerformClick() => OnClick(null);
-
         internal void OnClick(BarItemLink link) => ItemClick?.Invoke(this, new ItemClickEventArgs(this, link));
 
         internal virtual BarItemLink CreateLink() => new BarItemLink(this);
