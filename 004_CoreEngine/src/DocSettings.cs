@@ -184,7 +184,7 @@ namespace Core.Engine
         public void ExtractNames(List<IxteToScans> types)
         {
             var c = '”';
-            if (AssumeSmartQuotes == false)
+            if (Config.AssumeSmartQuotes == false)
                 c = '"';
 
             var list = new List<string>();
@@ -320,7 +320,7 @@ namespace Core.Engine
                                                     }
                                                     
                                                 }
-                                                else if (types.Contains(IxteToScans.Accronyms) && s.Length > 1 && !Accronyms.Contains(s))
+                                                else if (types.Contains(IxteToScans.Acronyms) && s.Length > 1 && !Accronyms.Contains(s))
                                                 {
                                                     Accronyms.Add(s);
                                                 }

@@ -57,16 +57,16 @@ namespace Core.Engine
             if (type == IxteToScans.Words) return WordCounterList;
             if (type == IxteToScans.Phrases) return PhraseCounterList;
             if (type == IxteToScans.Adverbs) return AdverbCounterList;
-            if (type == IxteToScans.MonitoredWords) return MonitoredWordList;
-            if (type == IxteToScans.Redundencies) return RedundenciesCounterList;
-            if (type == IxteToScans.Homonyms) return HomonymCounterList;
+            if (type == IxteToScans.Monitered) return MonitoredWordList;
+            if (type == IxteToScans.Redundancies) return RedundenciesCounterList;
+            if (type == IxteToScans.Homonym) return HomonymCounterList;
             if (type == IxteToScans.Cliches) return ClicheCounterList;
-            if (type == IxteToScans.SentenceStarters) return SentenceStarterCounterList;
-            if (type == IxteToScans.DialogTags) return TagCounterList;
+            if (type == IxteToScans.SentenceStarter) return SentenceStarterCounterList;
+            if (type == IxteToScans.Tags) return TagCounterList;
             if (type == IxteToScans.ProperNouns) return ProperNounsList;
             if (type == IxteToScans.Acronyms) return AcronymsList;
             if (type == IxteToScans.Profanity) return ProfanityCounterList;
-            if (type == IxteToScans.ForeignWords) return ForeignWordCounterList;
+            if (type == IxteToScans.Foreign) return ForeignWordCounterList;
             return null;
 
         }
@@ -135,7 +135,7 @@ namespace Core.Engine
                 }
 
                 // Counts how many times the monitored words and phrases appear in the document
-                if (types.Contains(IxteToScans.MonitoredWords))
+                if (types.Contains(IxteToScans.Monitered))
                     DoMonitoredWordCheck(Fragments);
 
                 // Counts how many times adverbs appear in the document
@@ -143,11 +143,11 @@ namespace Core.Engine
                     DoAdverbCheck(Fragments);
 
                 // Groups sentences by their number of words
-                if (types.Contains(IxteToScans.SentenceLengthsChart))
+                if (types.Contains(IxteToScans.SentenceLength))
                     DoSentenceLengthCheck();
 
                 // Counts how many times redundencies appear in the document
-                if (types.Contains(IxteToScans.Redundencies))
+                if (types.Contains(IxteToScans.Redundancies))
                     DoRedundenciesCheck(Fragments);
 
                 // Counts how many times cliche's appear in the document
@@ -155,15 +155,15 @@ namespace Core.Engine
                     DoClicheCheck(Fragments);
 
                 // Counts how many times the Homonyms appear in the document
-                if (types.Contains(IxteToScans.Homonyms))
+                if (types.Contains(IxteToScans.Homonym))
                     DoHomonymChecker(Fragments);
 
                 // Counts how many times the same dialog "tag" is repeated in  a chapter
-                if (types.Contains(IxteToScans.DialogTags))
+                if (types.Contains(IxteToScans.Tags))
                     DoDialogTagScan(Fragments);  
 
                 // Counts how many times the same sentence starter is repeated in  a chapter
-                if (types.Contains(IxteToScans.SentenceStarters))
+                if (types.Contains(IxteToScans.SentenceStarter))
                     DoSentenceStartCheck(DocSettings.Paragraphs);
 
                 // Collects and counts the proper nouns used in the document
@@ -175,7 +175,7 @@ namespace Core.Engine
                     DoAcronymsCheck(Fragments);
 
                 // Checks for used of foreign words
-                if (types.Contains(IxteToScans.ForeignWords))
+                if (types.Contains(IxteToScans.Foreign))
                     DoForeignWordChecker(Fragments);
 
                 // Checks for profane language in the document
@@ -199,7 +199,7 @@ namespace Core.Engine
             try
             {
                 // Set the progress bar's information
-                Status.Update(IxteToScans.SentenceStarters, DocSettings.AllSentences.Count, 1, ++Status.CurrentScan);
+                Status.Update(IxteToScans.SentenceStarter, DocSettings.AllSentences.Count, 1, ++Status.CurrentScan);
                 SetUpNewSection();
 
                 foreach (var sentence in DocSettings.AllSentences)
@@ -280,7 +280,7 @@ namespace Core.Engine
 
         public void DoSentenceLengthCheck()
         {
-            Status.Update(IxteToScans.SentenceLengths, DocSettings.AllSentences.Count, 1, ++Status.CurrentScan);           
+            Status.Update(IxteToScans.SentenceLength, DocSettings.AllSentences.Count, 1, ++Status.CurrentScan);           
             SetUpNewSection();
 
             try
@@ -325,7 +325,7 @@ namespace Core.Engine
         public void DoForeignWordChecker(List<TextSegment> Fragments)
         {
             // Set the progress bar's information
-            Status.Update(IxteToScans.ForeignWords, Fragments.Count, 1, ++Status.CurrentScan);
+            Status.Update(IxteToScans.Foreign, Fragments.Count, 1, ++Status.CurrentScan);
             SetUpNewSection();
 
             try
@@ -419,7 +419,7 @@ namespace Core.Engine
 
         public void DoHomonymChecker(List<TextSegment> Fragments)
         {
-            Status.Update(IxteToScans.Homonyms, Fragments.Count, 1, ++Status.CurrentScan);           
+            Status.Update(IxteToScans.Homonym, Fragments.Count, 1, ++Status.CurrentScan);           
             SetUpNewSection();
 
             try
@@ -451,7 +451,7 @@ namespace Core.Engine
         public void DoMonitoredWordCheck(List<TextSegment> Fragments) // This is used to count how many times the monitored words are used
         {
             // Set the progress bar's information
-            Status.Update(IxteToScans.MonitoredWords, Fragments.Count, 1, ++Status.CurrentScan);           
+            Status.Update(IxteToScans.Monitered, Fragments.Count, 1, ++Status.CurrentScan);           
             SetUpNewSection();
 
             try
@@ -588,7 +588,7 @@ namespace Core.Engine
         public void DoDialogTagScan(List<TextSegment> Fragments) // searches for repeated dialog 
         {
             // Set the progress bar's information
-            Status.Update(IxteToScans.DialogTags, Fragments.Count, 1, ++Status.CurrentScan);           
+            Status.Update(IxteToScans.Tags, Fragments.Count, 1, ++Status.CurrentScan);           
             SetUpNewSection();
 
             try
@@ -622,7 +622,7 @@ namespace Core.Engine
         public void DoRedundenciesCheck(List<TextSegment> Fragments)
         {
             // Set the progress bar's information
-            Status.Update(IxteToScans.Redundencies, Fragments.Count, 1, ++Status.CurrentScan);            
+            Status.Update(IxteToScans.Redundancies, Fragments.Count, 1, ++Status.CurrentScan);            
             SetUpNewSection();
 
             try
@@ -922,17 +922,17 @@ namespace Core.Engine
         {
             PhraseCounter.CopyToList(PhraseCounterList, IxteToScans.Phrases);
             WordFrequencyCounter.CopyToList(WordCounterList, IxteToScans.Words);
-            TagCounter.CopyToList(TagCounterList, IxteToScans.DialogTags);
-            RedundenciesCounter.CopyToList(RedundenciesCounterList, IxteToScans.Redundencies);
-            SentenceStartCounter.CopyToList(SentenceStarterCounterList, IxteToScans.SentenceStarters);
+            TagCounter.CopyToList(TagCounterList, IxteToScans.Tags);
+            RedundenciesCounter.CopyToList(RedundenciesCounterList, IxteToScans.Redundancies);
+            SentenceStartCounter.CopyToList(SentenceStarterCounterList, IxteToScans.SentenceStarter);
             ProperNounsCounter.CopyToList(ProperNounsList, IxteToScans.ProperNouns);
             AcronymsCounter.CopyToList(AcronymsList, IxteToScans.Acronyms);
             AdverbsCounter.CopyToList(AdverbCounterList, IxteToScans.Adverbs);
-            MonitoredWordCounter.CopyToList(MonitoredWordList, IxteToScans.MonitoredWords);
+            MonitoredWordCounter.CopyToList(MonitoredWordList, IxteToScans.Monitered);
             ClicheCounter.CopyToList(ClicheCounterList, IxteToScans.Cliches);
             ProfanityCounter.CopyToList(ProfanityCounterList, IxteToScans.Profanity);
-            ForeignWordCounter.CopyToList(ForeignWordCounterList, IxteToScans.ForeignWords);
-            HomonymCounter.CopyToList(HomonymCounterList, IxteToScans.Homonyms);
+            ForeignWordCounter.CopyToList(ForeignWordCounterList, IxteToScans.Foreign);
+            HomonymCounter.CopyToList(HomonymCounterList, IxteToScans.Homonym);
         }
 
         public bool AnyResults()

@@ -159,7 +159,7 @@ namespace Core.Engine
             bool fileFound = true;
             try
             {
-                Logger.Log("Loading IxteTo project files", Logtype.Normal);
+                Logger.Log("Loading IxteTo project files", Logtype.LogStandard);
 
                 fileFound = this.ProjectFilesExist();
 
@@ -283,55 +283,55 @@ namespace Core.Engine
         {
             var ReturnVal = "";
 
-            if (Active == IxteToScans.IgnoreWords)
+            if (Active == IxteToScans.Words)
             {
                 ReturnVal = "ignoredwords.txt";
             }
-            else if (Active == IxteToScans.IgnorePhrases)
+            else if (Active == IxteToScans.Phrases)
             {
                 ReturnVal = "ignoredphrases.txt";
             }
-            else if (Active == IxteToScans.IgnoreAdverbs)
+            else if (Active == IxteToScans.Adverbs)
             {
                 ReturnVal = "ignoredadverbs.txt";
             }
-            else if (Active == IxteToScans.IgnoreMisused)
+            else if (Active == IxteToScans.Homonym)
             {
                 ReturnVal = "ignoredmisusedwords.txt";
             }
-            else if (Active == IxteToScans.IgnoreCliches)
+            else if (Active == IxteToScans.Cliches)
             {
                 ReturnVal = "ignoredcliches.txt";
             }
-            else if (Active == IxteToScans.IgnoreRedundancies)
+            else if (Active == IxteToScans.Redundancies)
             {
                 ReturnVal = "ignoredredundancies.txt";
             }
-            else if (Active == IxteToScans.IgnoreProperNouns)
+            else if (Active == IxteToScans.ProperNouns)
             {
                 ReturnVal = "ignoredpropernouns.txt";
             }
-            else if (Active == IxteToScans.IgnoreAcronyms)
+            else if (Active == IxteToScans.Acronyms)
             {
                 ReturnVal = "ignoredacronyms.txt";
             }
-            else if (Active == IxteToScans.IgnoreProfanity)
+            else if (Active == IxteToScans.Profanity)
             {
                 ReturnVal = "ignoredprofanity.txt";
             }
-            else if (Active == IxteToScans.IgnoreForeignWords)
+            else if (Active == IxteToScans.Foreign)
             {
                 ReturnVal = "ignoredforeignwords.txt";
             }
-            else if (Active == IxteToScans.IgnoreDialogTags)
+            else if (Active == IxteToScans.Tags)
             {
                 ReturnVal = "ignoreddialogtags.txt";
             }
-            else if (Active == IxteToScans.IgnoreSentenceStarters)
+            else if (Active == IxteToScans.SentenceStarter)
             {
                 ReturnVal = "ignoredsentencestarters.txt";
             }
-            else if (Active == IxteToScans.Monitored)
+            else if (Active == IxteToScans.Monitered)
             {
                 ReturnVal = "monitoredwords.txt";
             }
@@ -346,55 +346,55 @@ namespace Core.Engine
                 var Filename = this.GetFileForList(Active);
                 if (Filename.Length > 0)
                 {
-                    if (Active == IxteToScans.IgnoreWords)
+                    if (Active == IxteToScans.Words)
                     {
                         GeneralHelper.CopyLists(List, this.IgWords);
                     }
-                    else if (Active == IxteToScans.IgnorePhrases)
+                    else if (Active == IxteToScans.Phrases)
                     {
                         GeneralHelper.CopyLists(List, this.IgPhrases);
                     }
-                    else if (Active == IxteToScans.IgnoreAdverbs)
+                    else if (Active == IxteToScans.Adverbs)
                     {
                         GeneralHelper.CopyLists(List, this.IgAdverbs);
                     }
-                    else if (Active == IxteToScans.IgnoreMisused)
+                    else if (Active == IxteToScans.Homonym)
                     {
                         GeneralHelper.CopyLists(List, this.IgMisused);
                     }
-                    else if (Active == IxteToScans.IgnoreCliches)
+                    else if (Active == IxteToScans.Cliches)
                     {
                         GeneralHelper.CopyLists(List, this.IgCliches);
                     }
-                    else if (Active == IxteToScans.IgnoreRedundancies)
+                    else if (Active == IxteToScans.Redundancies)
                     {
                         GeneralHelper.CopyLists(List, this.IgRedundancies);
                     }
-                    else if (Active == IxteToScans.IgnoreProperNouns)
+                    else if (Active == IxteToScans.ProperNouns)
                     {
                         GeneralHelper.CopyLists(List, this.IgProperNouns);
                     }
-                    else if (Active == IxteToScans.IgnoreAcronyms)
+                    else if (Active == IxteToScans.Acronyms)
                     {
                         GeneralHelper.CopyLists(List, this.IgAcronyms);
                     }
-                    else if (Active == IxteToScans.IgnoreProfanity)
+                    else if (Active == IxteToScans.Profanity)
                     {
                         GeneralHelper.CopyLists(List, this.IgProfanity);
                     }
-                    else if (Active == IxteToScans.IgnoreForeignWords)
+                    else if (Active == IxteToScans.Foreign)
                     {
                         GeneralHelper.CopyLists(List, this.IgForeignWords);
                     }
-                    else if (Active == IxteToScans.IgnoreDialogTags)
+                    else if (Active == IxteToScans.Tags)
                     {
                         GeneralHelper.CopyLists(List, this.IgTags);
                     }
-                    else if (Active == IxteToScans.IgnoreSentenceStarters)
+                    else if (Active == IxteToScans.SentenceStarter)
                     {
                         GeneralHelper.CopyLists(List, this.IgSentenceStarts);
                     }
-                    else if (Active == IxteToScans.Monitored)
+                    else if (Active == IxteToScans.Monitered)
                     {
                         GeneralHelper.CopyLists(List, this.MonitoredWords);
                     }
@@ -412,7 +412,7 @@ namespace Core.Engine
                 var folder = (project == null) ? Settings.WorkingFilesFolder : project.FolderPath;
                 GeneralHelper.LoadFile(list, folder + fileName);
 
-                if (listType == IxteToScans.Monitored)
+                if (listType == IxteToScans.Monitered)
                 {
                     if (list.IndexOf(value) != -1)
                     {
@@ -426,55 +426,55 @@ namespace Core.Engine
 
                 GeneralHelper.WriteFile(list, folder + fileName);
 
-                if (listType == IxteToScans.IgnoreWords)
+                if (listType == IxteToScans.Words)
                 {
                     list = this.IgWords;
                 }
-                else if (listType == IxteToScans.IgnorePhrases)
+                else if (listType == IxteToScans.Phrases)
                 {
                     list = this.IgPhrases;
                 }
-                else if (listType == IxteToScans.IgnoreAdverbs)
+                else if (listType == IxteToScans.Adverbs)
                 {
                     list = this.IgAdverbs;
                 }
-                else if (listType == IxteToScans.IgnoreMisused)
+                else if (listType == IxteToScans.Homonym)
                 {
                     list = this.IgMisused;
                 }
-                else if (listType == IxteToScans.IgnoreCliches)
+                else if (listType == IxteToScans.Cliches)
                 {
                     list = this.IgCliches;
                 }
-                else if (listType == IxteToScans.IgnoreRedundancies)
+                else if (listType == IxteToScans.Redundancies)
                 {
                     list = this.IgRedundancies;
                 }
-                else if (listType == IxteToScans.IgnoreProperNouns)
+                else if (listType == IxteToScans.ProperNouns)
                 {
                     list = this.IgProperNouns;
                 }
-                else if (listType == IxteToScans.IgnoreAcronyms)
+                else if (listType == IxteToScans.Acronyms)
                 {
                     list = this.IgAcronyms;
                 }
-                else if (listType == IxteToScans.IgnoreProfanity)
+                else if (listType == IxteToScans.Profanity)
                 {
                     list = this.IgProfanity;
                 }
-                else if (listType == IxteToScans.IgnoreForeignWords)
+                else if (listType == IxteToScans.Foreign)
                 {
                     list = this.IgForeignWords;
                 }
-                else if (listType == IxteToScans.IgnoreDialogTags)
+                else if (listType == IxteToScans.Tags)
                 {
                     list = this.IgTags;
                 }
-                else if (listType == IxteToScans.IgnoreSentenceStarters)
+                else if (listType == IxteToScans.SentenceStarter)
                 {
                     list = this.IgSentenceStarts;
                 }
-                else if (listType == IxteToScans.Monitored)
+                else if (listType == IxteToScans.Monitered)
                 {
                     list = this.MonitoredWords;
                     if (list != null)
@@ -554,35 +554,35 @@ namespace Core.Engine
             {
                 switch (this.Type)
                 {
-                    case DocumentProperties.Colons:
+                    case DocumentProperties.Colon:
                         return "Colons";
                     case DocumentProperties.CurlyQuotes:
                         return "Curly quotes";
                     case DocumentProperties.StraightQuotes:
                         return "Straight quotes";
-                    case DocumentProperties.Apostrophes:
+                    case DocumentProperties.CurlyApostrophes:
                         return "Curly apostrophes";
-                    case DocumentProperties.StraightApostrophes:
+                    case DocumentProperties.StraightApostrophy:
                         return "Straight apostrophes";
-                    case DocumentProperties.EmDashes:
+                    case DocumentProperties.EmDash:
                         return "Em dashes";
-                    case DocumentProperties.EnDashes:
+                    case DocumentProperties.EnDash:
                         return "En dashes";
-                    case DocumentProperties.Hyphens:
+                    case DocumentProperties.Hyphen:
                         return "Hyphens";
-                    case DocumentProperties.Exclamations:
+                    case DocumentProperties.ExclamationMark:
                         return "Exclamation marks";
                     case DocumentProperties.ConsecutiveMarks:
                         return "Consecutive marks (??!!)";
-                    case DocumentProperties.ConsecutivePeriods:
+                    case DocumentProperties.ThreePeriods:
                         return "Multiple consecutive periods";
-                    case DocumentProperties.ConsecutiveSpaces:
+                    case DocumentProperties.DoubleSpace:
                         return "Two or more spaces";
-                    case DocumentProperties.SpaceBeforePunct:
+                    case DocumentProperties.SpaceBeforePunctuation:
                         return "Space before punctuation";
                     case DocumentProperties.SpaceBeforeDash:
                         return "Space before a dash";
-                    case DocumentProperties.Semicolons:
+                    case DocumentProperties.SemiColon:
                         return "Semicolons";
                 }
 

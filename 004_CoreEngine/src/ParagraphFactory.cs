@@ -9,10 +9,10 @@ namespace Core.Engine
             ISmartParagraph p = null;
             switch (Config.AppplicationType)
             {
-                case AppType.Native:
+                case AppType.Word:
                     p = new WordParagraph();
                     break;
-                case AppType.DevExpress:
+                case AppType.AtomicScribbler:
                     p = new DevExpressParagraph(null, null);
                     break;
             }

@@ -28,49 +28,49 @@ namespace Core.Engine
 
         public DocumentProperties GetFirstResult()
         {
-            if (GetCountForType(DocumentProperties.LeftDoubleQuotes) > 0)
+            if (GetCountForType(DocumentProperties.CurlyQuotes) > 0)
             {
-                return DocumentProperties.LeftDoubleQuotes;
+                return DocumentProperties.CurlyQuotes;
             }
-            else if (GetCountForType(DocumentProperties.StraightDoubleQuotes) > 0)
+            else if (GetCountForType(DocumentProperties.StraightQuotes) > 0)
             {
-                return DocumentProperties.StraightDoubleQuotes;
+                return DocumentProperties.StraightQuotes;
             }
-            else if (GetCountForType(DocumentProperties.LeftSingleQuotes) > 0)
+            else if (GetCountForType(DocumentProperties.CurlyApostrophes) > 0)
             {
-                return DocumentProperties.LeftSingleQuotes;
+                return DocumentProperties.CurlyApostrophes;
             }
-            else if (GetCountForType(DocumentProperties.StraightSingleQuotes) > 0)
+            else if (GetCountForType(DocumentProperties.StraightApostrophy) > 0)
             {
-                return DocumentProperties.StraightSingleQuotes;
+                return DocumentProperties.StraightApostrophy;
             }
-            else if (GetCountForType(DocumentProperties.Emdash) > 0)
+            else if (GetCountForType(DocumentProperties.EmDash) > 0)
             {
-                return DocumentProperties.Emdash;
+                return DocumentProperties.EmDash;
             }
-            else if (GetCountForType(DocumentProperties.Endash) > 0)
+            else if (GetCountForType(DocumentProperties.EnDash) > 0)
             {
-                return DocumentProperties.Endash;
+                return DocumentProperties.EnDash;
             }
             else if (GetCountForType(DocumentProperties.Hyphen) > 0)
             {
                 return DocumentProperties.Hyphen;
             }
-            else if (GetCountForType(DocumentProperties.Exclaimation) > 0)
+            else if (GetCountForType(DocumentProperties.ExclamationMark) > 0)
             {
-                return DocumentProperties.Exclaimation;
+                return DocumentProperties.ExclamationMark;
             }
-            else if (GetCountForType(DocumentProperties.DoublePunctuation) > 0)
+            else if (GetCountForType(DocumentProperties.ConsecutiveMarks) > 0)
             {
-                return DocumentProperties.DoublePunctuation;
+                return DocumentProperties.ConsecutiveMarks;
             }
-            else if (GetCountForType(DocumentProperties.MissingOrExtraEllipsis) > 0)
+            else if (GetCountForType(DocumentProperties.ThreePeriods) > 0)
             {
-                return DocumentProperties.MissingOrExtraEllipsis;
+                return DocumentProperties.ThreePeriods;
             }
-            else if (GetCountForType(DocumentProperties.DoubleSpaces) > 0)
+            else if (GetCountForType(DocumentProperties.DoubleSpace) > 0)
             {
-                return DocumentProperties.DoubleSpaces;
+                return DocumentProperties.DoubleSpace;
             }
             else if (GetCountForType(DocumentProperties.SpaceBeforePunctuation) > 0)
             {
@@ -80,16 +80,16 @@ namespace Core.Engine
             {
                 return DocumentProperties.SpaceBeforeDash;
             }
-            else if (GetCountForType(DocumentProperties.Semicolon) > 0)
+            else if (GetCountForType(DocumentProperties.SemiColon) > 0)
             {
-                return DocumentProperties.Semicolon;
+                return DocumentProperties.SemiColon;
             }
             else if (GetCountForType(DocumentProperties.Colon) > 0)
             {
                 return DocumentProperties.Colon;
             }
 
-            return DocumentProperties.NONE;
+            return DocumentProperties.None;
         }
 
         public PunctuationValidator(EngineSettings settings)
@@ -97,7 +97,7 @@ namespace Core.Engine
             Settings = settings;
             PunctuationList = new List<PunctuationObj>();
             PunctuationResultsList = new List<PunctuationType>();
-            ActiveType = DocumentProperties.NONE;
+            ActiveType = DocumentProperties.None;
         }
 
         public void ClearLists()
@@ -133,27 +133,27 @@ namespace Core.Engine
             try
             {
                 Status = status;
-                Status.Update(IxteToScans.PunctuationOrder, Segments.Count, 1, ++Status.CurrentScan);
+                Status.Update(IxteToScans.Punctuation, Segments.Count, 1, ++Status.CurrentScan);
                 SetUpNewSection();
 
                 foreach (TextSegment segment in Segments)
                 {
                     if (Status.Stop == true) { break; }
 
-                    ScanParagraphForValue(segment, new string[] { "“", "”" }, DocumentProperties.LeftDoubleQuotes);
-                    ScanParagraphForValue(segment, new string[] { @"""" }, DocumentProperties.StraightDoubleQuotes);
-                    ScanParagraphForValue(segment, new string[] { "‘", "’" }, DocumentProperties.LeftSingleQuotes);
-                    ScanParagraphForValue(segment, new string[] { "'" }, DocumentProperties.StraightSingleQuotes);
-                    ScanParagraphForValue(segment, new string[] { "—" }, DocumentProperties.Emdash);
-                    ScanParagraphForValue(segment, new string[] { "–" }, DocumentProperties.Endash);
+                    ScanParagraphForValue(segment, new string[] { "“", "”" }, DocumentProperties.CurlyQuotes);
+                    ScanParagraphForValue(segment, new string[] { @"""" }, DocumentProperties.StraightQuotes);
+                    ScanParagraphForValue(segment, new string[] { "‘", "’" }, DocumentProperties.CurlyApostrophes);
+                    ScanParagraphForValue(segment, new string[] { "'" }, DocumentProperties.StraightApostrophy);
+                    ScanParagraphForValue(segment, new string[] { "—" }, DocumentProperties.EmDash);
+                    ScanParagraphForValue(segment, new string[] { "–" }, DocumentProperties.EnDash);
                     ScanParagraphForValue(segment, new string[] { "-" }, DocumentProperties.Hyphen);
-                    ScanParagraphForValue(segment, new string[] { "!" }, DocumentProperties.Exclaimation);
-                    ScanParagraphForValue(segment, new string[] { "??", "!!", "?!", "!?" }, DocumentProperties.DoublePunctuation);
-                    ScanParagraphForValue(segment, new string[] { "...", "..", ". ." }, DocumentProperties.MissingOrExtraEllipsis);
-                    ScanParagraphForValue(segment, new string[] { @"  " }, DocumentProperties.DoubleSpaces);
+                    ScanParagraphForValue(segment, new string[] { "!" }, DocumentProperties.ExclamationMark);
+                    ScanParagraphForValue(segment, new string[] { "??", "!!", "?!", "!?" }, DocumentProperties.ConsecutiveMarks);
+                    ScanParagraphForValue(segment, new string[] { "...", "..", ". ." }, DocumentProperties.ThreePeriods);
+                    ScanParagraphForValue(segment, new string[] { @"  " }, DocumentProperties.DoubleSpace);
                     ScanParagraphForValue(segment, new string[] { " ,", " .", " ?", " :", " !", " ;" }, DocumentProperties.SpaceBeforePunctuation);
                     ScanParagraphForValue(segment, new string[] { " -", " –", " —" }, DocumentProperties.SpaceBeforeDash);
-                    ScanParagraphForValue(segment, new string[] { ";" }, DocumentProperties.Semicolon);
+                    ScanParagraphForValue(segment, new string[] { ";" }, DocumentProperties.SemiColon);
                     ScanParagraphForValue(segment, new string[] { ":" }, DocumentProperties.Colon);
 
                     UpdateProgress();
@@ -170,39 +170,39 @@ namespace Core.Engine
                     PunctuationResultsList.Add(new PunctuationType(this, DocumentProperties.Colon));
                 }
 
-                if (GetCountForType(DocumentProperties.DoublePunctuation) > 0)
+                if (GetCountForType(DocumentProperties.ConsecutiveMarks) > 0)
                 {
-                    PunctuationResultsList.Add(new PunctuationType(this, DocumentProperties.DoublePunctuation));
+                    PunctuationResultsList.Add(new PunctuationType(this, DocumentProperties.ConsecutiveMarks));
                 }
 
-                if (GetCountForType(DocumentProperties.LeftSingleQuotes) > 0)
+                if (GetCountForType(DocumentProperties.CurlyApostrophes) > 0)
                 {
-                    PunctuationResultsList.Add(new PunctuationType(this, DocumentProperties.LeftSingleQuotes));
+                    PunctuationResultsList.Add(new PunctuationType(this, DocumentProperties.CurlyApostrophes));
                 }
 
-                if (GetCountForType(DocumentProperties.LeftDoubleQuotes) > 0)
+                if (GetCountForType(DocumentProperties.CurlyQuotes) > 0)
                 {
-                    PunctuationResultsList.Add(new PunctuationType(this, DocumentProperties.LeftDoubleQuotes));
+                    PunctuationResultsList.Add(new PunctuationType(this, DocumentProperties.CurlyQuotes));
                 }
 
-                if (GetCountForType(DocumentProperties.DoubleSpaces) > 0)
+                if (GetCountForType(DocumentProperties.DoubleSpace) > 0)
                 {
-                    PunctuationResultsList.Add(new PunctuationType(this, DocumentProperties.DoubleSpaces));
+                    PunctuationResultsList.Add(new PunctuationType(this, DocumentProperties.DoubleSpace));
                 }
 
-                if (GetCountForType(DocumentProperties.Emdash) > 0)
+                if (GetCountForType(DocumentProperties.EmDash) > 0)
                 {
-                    PunctuationResultsList.Add(new PunctuationType(this, DocumentProperties.Emdash));
+                    PunctuationResultsList.Add(new PunctuationType(this, DocumentProperties.EmDash));
                 }
 
-                if (GetCountForType(DocumentProperties.Endash) > 0)
+                if (GetCountForType(DocumentProperties.EnDash) > 0)
                 {
-                    PunctuationResultsList.Add(new PunctuationType(this, DocumentProperties.Endash));
+                    PunctuationResultsList.Add(new PunctuationType(this, DocumentProperties.EnDash));
                 }
 
-                if (GetCountForType(DocumentProperties.Exclaimation) > 0)
+                if (GetCountForType(DocumentProperties.ExclamationMark) > 0)
                 {
-                    PunctuationResultsList.Add(new PunctuationType(this, DocumentProperties.Exclaimation));
+                    PunctuationResultsList.Add(new PunctuationType(this, DocumentProperties.ExclamationMark));
                 }
 
                 if (GetCountForType(DocumentProperties.Hyphen) > 0)
@@ -210,9 +210,9 @@ namespace Core.Engine
                     PunctuationResultsList.Add(new PunctuationType(this, DocumentProperties.Hyphen));
                 }
 
-                if (GetCountForType(DocumentProperties.Semicolon) > 0)
+                if (GetCountForType(DocumentProperties.SemiColon) > 0)
                 {
-                    PunctuationResultsList.Add(new PunctuationType(this, DocumentProperties.Semicolon));
+                    PunctuationResultsList.Add(new PunctuationType(this, DocumentProperties.SemiColon));
                 }
 
                 if (GetCountForType(DocumentProperties.SpaceBeforeDash) > 0)
@@ -225,19 +225,19 @@ namespace Core.Engine
                     PunctuationResultsList.Add(new PunctuationType(this, DocumentProperties.SpaceBeforePunctuation));
                 }
 
-                if (GetCountForType(DocumentProperties.StraightSingleQuotes) > 0)
+                if (GetCountForType(DocumentProperties.StraightApostrophy) > 0)
                 {
-                    PunctuationResultsList.Add(new PunctuationType(this, DocumentProperties.StraightSingleQuotes));
+                    PunctuationResultsList.Add(new PunctuationType(this, DocumentProperties.StraightApostrophy));
                 }
 
-                if (GetCountForType(DocumentProperties.StraightDoubleQuotes) > 0)
+                if (GetCountForType(DocumentProperties.StraightQuotes) > 0)
                 {
-                    PunctuationResultsList.Add(new PunctuationType(this, DocumentProperties.StraightDoubleQuotes));
+                    PunctuationResultsList.Add(new PunctuationType(this, DocumentProperties.StraightQuotes));
                 }
 
-                if (GetCountForType(DocumentProperties.MissingOrExtraEllipsis) > 0)
+                if (GetCountForType(DocumentProperties.ThreePeriods) > 0)
                 {
-                    PunctuationResultsList.Add(new PunctuationType(this, DocumentProperties.MissingOrExtraEllipsis));
+                    PunctuationResultsList.Add(new PunctuationType(this, DocumentProperties.ThreePeriods));
                 }
 
                 SectionFinished();

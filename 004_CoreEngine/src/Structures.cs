@@ -57,7 +57,7 @@ namespace Core.Engine
             {
                 bool paragraphChanged = false;
 
-                if (Config.AppplicationType == AppType.Professional)
+                if (Config.AppplicationType == AppType.Word)
                 {
                     if ((!CompareOriginalParagraph && Paragraph.AsText.IndexOf(paragraph) == -1) || (CompareOriginalParagraph && !OriginalParagraphText.Equals(Paragraph.AsText)))
                     {
@@ -399,7 +399,7 @@ namespace Core.Engine
                     var nPos = (DataItem.Word1 + " ").IndexOf(sWord, System.StringComparison.Ordinal);
                     if (nPos != -1)
                     {
-                        RemoveList.Add(DataItem2.Word1);
+                        RemoveList.Add(DataItem2.UnalteredWord);
                     }
                 }
             }
@@ -444,7 +444,7 @@ namespace Core.Engine
             }
             RemoveList.Clear();
 
-            Status.Update(IxteToScans.DuplicatePhrases, TempData.Count, 1, nStep);
+            Status.Update(IxteToScans.Phrases, TempData.Count, 1, nStep);
 
             NewSection();
 
@@ -471,7 +471,7 @@ namespace Core.Engine
                         {
                             if (searchString.IndexOf(sTempSearch, StringComparison.Ordinal) != -1)
                             {
-                                RemoveList.Add(s.Word1);
+                                RemoveList.Add(s.UnalteredWord);
                                 TempData.Remove(s);
                                 --c;
                                 continue;
@@ -481,7 +481,7 @@ namespace Core.Engine
                         {
                             if (sTempSearch.IndexOf(searchString, StringComparison.Ordinal) != -1)
                             {
-                                RemoveList.Add(dataItem.Word1);
+                                RemoveList.Add(dataItem.UnalteredWord);
                                 TempData.Remove(dataItem);
                                 --i;
                                 break;
@@ -505,7 +505,7 @@ namespace Core.Engine
         public void CopyToList(DataList DList, IxteToScans scanType)
         {
             DList.Clear();
-            if (scanType == IxteToScans.OverusedWords)
+            if (scanType == IxteToScans.Words)
             {
                 var q1 = DictList.OrderByDescending(c => c.Value.Count);
 

@@ -114,6 +114,20 @@ namespace Core.Common
             }
         }
 
+        public static List<string> LoadFile(string path)
+        {
+            var lines = new List<string>();
+            LoadFile(lines, path);
+            return lines;
+        }
+
+        // The destination becomes a copy of the source.
+        public static void CopyLists(List<string> source, List<string> destination)
+        {
+            destination.Clear();
+            destination.AddRange(source);
+        }
+
         public static void WriteFile(List<string> lines, string path)
         {
             File.WriteAllLines(path, lines);

@@ -262,7 +262,8 @@ namespace DevExpress.XtraRichEdit
     }
 
     /// <summary>
-    /// A document without a window, made from plain text.
+    /// A document without a window, made from plain text; an RTF file is read for its text
+    /// through a WinForms RichTextBox.
     /// </summary>
     public class RichEditDocumentServer
     {
@@ -273,6 +274,17 @@ namespace DevExpress.XtraRichEdit
 
         public string Text { get; set; } = string.Empty;
         public Document Document { get; }
+
+        public void LoadDocument(string fileName, DocumentFormat format)
+        {
+            if (format == DocumentFormat.Rtf)
+            {
+                using (var box = new RichTextBox { Rtf = File.ReadAllText(fileName) })
+                    Text = box.Text;
+            }
+            else
+                Text = File.ReadAllText(fileName).Replace("\r\n", "\n");
+        }
     }
 }
 
