@@ -15,14 +15,14 @@ namespace IxteTo.Tests
     // Parts 001 and 002: a project's folders, files and database (Book, AtomicFile, Get).
     public class ProjectTests
     {
-        private static string NewFolder()
+        internal static string NewFolder()
         {
             var folder = Path.Combine(Path.GetTempPath(), "ixteto-tests", Guid.NewGuid().ToString("N"));
             Directory.CreateDirectory(folder);
             return folder;
         }
 
-        private static void Execute(string sql, params object[] values)
+        internal static void Execute(string sql, params object[] values)
         {
             using (var db = new SQLiteConnection(AtomicDb.Action.ConnectionString))
             {
@@ -158,18 +158,23 @@ namespace IxteTo.Tests
             Assert.Equal(folder, readApp.NewBookFolder);
         }
 
+        // Another process takes or tests the same kind of lock on the file: it prints "locked", or
+        // "free" and then holds the lock until its input is closed.
+        internal static Process OtherProcessLocks(string lockFile)
+        {
+            var other = Path.Combine(Path.GetDirectoryName(lockFile), "other.py");
+            File.WriteAllText(other, "import fcntl,sys\nf=open(sys.argv[1],'r+')\ntry: fcntl.lockf(f,fcntl.LOCK_EX|fcntl.LOCK_NB)\nexcept OSError: print('locked'); sys.exit()\nprint('free', flush=True)\nsys.stdin.read()");
+            return Process.Start(new ProcessStartInfo("python3", $"\"{other}\" \"{lockFile}\"") { UseShellExecute = false, RedirectStandardInput = true, RedirectStandardOutput = true });
+        }
+
         [Fact]
         public void LockFileIsSeenByAnotherProcessAndFreed()
         {
             var folder = NewFolder();
             var lockFile = Path.Combine(folder, LockFile.FileName);
-            // The other process takes or tests the same kind of lock on the file.
-            var other = Path.Combine(folder, "other.py");
-            File.WriteAllText(other, "import fcntl,sys\nf=open(sys.argv[1],'r+')\ntry: fcntl.lockf(f,fcntl.LOCK_EX|fcntl.LOCK_NB)\nexcept OSError: print('locked'); sys.exit()\nprint('free', flush=True)\nsys.stdin.read()");
-            Process StartOther() => Process.Start(new ProcessStartInfo("python3", $"\"{other}\" \"{lockFile}\"") { UseShellExecute = false, RedirectStandardInput = true, RedirectStandardOutput = true });
 
             Assert.True(LockFile.OpenLockFile(folder));
-            using (var process = StartOther())
+            using (var process = OtherProcessLocks(lockFile))
             {
                 Assert.Equal("locked", process.StandardOutput.ReadLine());
             }
@@ -178,7 +183,7 @@ namespace IxteTo.Tests
             Assert.False(LockFile.IsProjectLocked(folder));
 
             File.WriteAllText(lockFile, string.Empty);
-            using (var process = StartOther())
+            using (var process = OtherProcessLocks(lockFile))
             {
                 Assert.Equal("free", process.StandardOutput.ReadLine());
                 Assert.True(LockFile.IsProjectLocked(folder));

@@ -15,7 +15,7 @@ namespace AtomicService.Implementation
 
             try
             {
-                var fileName = string.Format("{0}{1}", GeneralHelper.GetOsFolder(OsFolders.Writer), "settings.dat");
+                var fileName = string.Format("{0}{1}", GeneralHelper.GetOsFolder(OsFolders.AppDataAs), "settings.dat");
 
                 var f = new FileInfo(fileName);
 
@@ -41,7 +41,7 @@ namespace AtomicService.Implementation
 
         public void SaveAppSettings(AppSettings settings)
         {
-            var fileName = string.Format("{0}{1}", GeneralHelper.GetOsFolder(OsFolders.Writer), "settings.dat");
+            var fileName = string.Format("{0}{1}", GeneralHelper.GetOsFolder(OsFolders.AppDataAs), "settings.dat");
 
             settings.WriteSettingsFile(fileName);
 
