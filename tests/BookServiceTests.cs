@@ -16,7 +16,7 @@ namespace IxteTo.Tests
     {
         static BookServiceTests()
         {
-            AutoMapperConfiguration.Initialise();
+            TestMapping.Ensure();
         }
 
         private static readonly BookService Service = new BookService();
@@ -24,7 +24,7 @@ namespace IxteTo.Tests
         private static string ScribblerFile => Path.Combine(Book.GetInstance().BookFolder, AtomicConst.AtomicFolderFile);
 
         // A new project, brought up to date and opened as the writer opens it; its root item.
-        private static TreeItemViewModel NewProject()
+        internal static TreeItemViewModel NewProject()
         {
             var root = Service.CreateBook(ProjectTests.NewFolder(), "Voyage");
             Assert.Equal(VersionStatus.MajorVersionUpdated, Service.DoBookVersionCheckAndUpdate(ScribblerFile));

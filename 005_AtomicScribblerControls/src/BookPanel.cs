@@ -201,9 +201,15 @@ namespace AtomicScribbler.Controls
             try
             {
                 // If the folder no longer exists, nothing happens. Otherwise the shell opens the
-                // path as a folder window.
+                // path as a folder window. Mono's shell execute does not reach xdg-open, so on Unix
+                // xdg-open is started itself.
                 if (Directory.Exists(_item.Folder))
-                    Process.Start(_item.Folder);
+                {
+                    if (Environment.OSVersion.Platform == PlatformID.Unix)
+                        Process.Start("xdg-open", $"\"{_item.Folder}\"");
+                    else
+                        Process.Start(_item.Folder);
+                }
             }
             catch (Exception ex)
             {

@@ -121,6 +121,12 @@ namespace Core.Common
             return lines;
         }
 
+        // The lines as one text, one a line, as a memo editor shows them.
+        public static string GetStringlistAsString(List<string> lines)
+        {
+            return string.Join(Environment.NewLine, lines);
+        }
+
         // The destination becomes a copy of the source.
         public static void CopyLists(List<string> source, List<string> destination)
         {

@@ -15,6 +15,12 @@ namespace Core.Common
             return float.TryParse(s, NumberStyles.Float, CultureInfo.CurrentCulture, out var value) ? value : defaultValue;
         }
 
+        // Two spellings of one text (such as a file name) that differ only in case are equal.
+        public static bool StringsEqual(this string s, string other)
+        {
+            return string.Equals(s, other, StringComparison.OrdinalIgnoreCase);
+        }
+
         public static T ToEnum<T>(string s, T defaultValue) where T : struct
         {
             return Enum.TryParse(s, true, out T value) ? value : defaultValue;

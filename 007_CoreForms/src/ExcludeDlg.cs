@@ -60,7 +60,7 @@ namespace Core.Forms {
             this.CaseChange = false;
             if (!settings.HighResolution) {
                 this.treeList1.RowHeight = (int) (this.labelControl1.Height * 1.4);
-                Logger.Log("Setting tree height.", Logtype.Information);
+                Logger.Log("Setting tree height.", Logtype.LogStandard);
             }
 
             this.LookAndFeel.SkinName = UserLookAndFeel.Default.SkinName;
@@ -77,12 +77,12 @@ namespace Core.Forms {
                 this.treeList1.Nodes.Clear();
                 var node = this.treeList1.Nodes.Add(0);
                 node.SetValue(this.treeListColumn1, "   Repeated Words   ");
-                node.Tag = IxteToScans.RepeatingWords;
+                node.Tag = IxteToScans.Words;
                 this.treeList1.RefreshNode(node);
 
                 node = this.treeList1.Nodes.Add(0);
                 node.SetValue(this.treeListColumn1, "   Repeated Phrases   ");
-                node.Tag = IxteToScans.RepeatingPhrases;
+                node.Tag = IxteToScans.Phrases;
                 this.treeList1.RefreshNode(node);
 
                 node = this.treeList1.Nodes.Add(0);
@@ -97,7 +97,7 @@ namespace Core.Forms {
 
                 node = this.treeList1.Nodes.Add(0);
                 node.SetValue(this.treeListColumn1, "   Misused Words   ");
-                node.Tag = IxteToScans.MisusedWords;
+                node.Tag = IxteToScans.Homonym;
                 this.treeList1.RefreshNode(node);
 
                 node = this.treeList1.Nodes.Add(0);
@@ -107,7 +107,7 @@ namespace Core.Forms {
 
                 node = this.treeList1.Nodes.Add(0);
                 node.SetValue(this.treeListColumn1, "   Sentence Starters   ");
-                node.Tag = IxteToScans.SentenceStarts;
+                node.Tag = IxteToScans.SentenceStarter;
                 this.treeList1.RefreshNode(node);
 
 
@@ -137,10 +137,10 @@ namespace Core.Forms {
                 this.treeList1.RefreshNode(node);
 
                 if (this.IxteToProProject == null) {
-                    this.LoadList(IxteToScans.RepeatingPhrases, this.memoRepeatedPhrases);
-                    this.LoadList(IxteToScans.RepeatingWords, this.memoRepeatedWords);
+                    this.LoadList(IxteToScans.Phrases, this.memoRepeatedPhrases);
+                    this.LoadList(IxteToScans.Words, this.memoRepeatedWords);
                     this.LoadList(IxteToScans.Adverbs, this.memoAdverbs);
-                    this.LoadList(IxteToScans.MisusedWords, this.memoMisusedWords);
+                    this.LoadList(IxteToScans.Homonym, this.memoMisusedWords);
                     this.LoadList(IxteToScans.Cliches, this.memoCliches);
                     this.LoadList(IxteToScans.Redundancies, this.memoRedundancies);
                     this.LoadList(IxteToScans.ProperNouns, this.memoProperNouns);
@@ -148,7 +148,7 @@ namespace Core.Forms {
                     this.LoadList(IxteToScans.Profanity, this.memoProfanity);
                     this.LoadList(IxteToScans.Foreign, this.memoForeign);
                     this.LoadList(IxteToScans.Tags, this.memoTags);
-                    this.LoadList(IxteToScans.SentenceStarts, this.memoStarters);
+                    this.LoadList(IxteToScans.SentenceStarter, this.memoStarters);
                 }
                 else {
                     this.memoRepeatedPhrases.Text = GeneralHelper.GetStringlistAsString((GeneralHelper.LoadFile($"{this.IxteToProProject.FolderPath}{"ignoredphrases.txt"}")));
@@ -165,7 +165,7 @@ namespace Core.Forms {
                     this.memoStarters.Text = GeneralHelper.GetStringlistAsString((GeneralHelper.LoadFile($"{this.IxteToProProject.FolderPath}{"ignoredsentencestarters.txt"}")));
                 }
 
-                this.SetUpList(IxteToScans.RepeatingWords);
+                this.SetUpList(IxteToScans.Words);
                 this.ActiveControl = this.treeList1;
             }
             catch (Exception ex) {
@@ -207,12 +207,12 @@ namespace Core.Forms {
                     this.labelControl1.Text = "Exclude From Adverbs Check";
                     break;
 
-                case IxteToScans.RepeatingPhrases:
+                case IxteToScans.Phrases:
                     this.MakeEditActive(this.memoRepeatedPhrases);
                     this.labelControl1.Text = "Exclude From Repeated Phrases Check";
                     break;
 
-                case IxteToScans.RepeatingWords:
+                case IxteToScans.Words:
                     this.MakeEditActive(this.memoRepeatedWords);
                     this.labelControl1.Text = "Exclude From Repeated Words Check";
                     break;
@@ -237,7 +237,7 @@ namespace Core.Forms {
                     this.labelControl1.Text = "Exclude From Clichés Check";
                     break;
 
-                case IxteToScans.MisusedWords:
+                case IxteToScans.Homonym:
                     this.MakeEditActive(this.memoMisusedWords);
                     this.labelControl1.Text = "Exclude From Misused Words Check";
                     break;
@@ -252,7 +252,7 @@ namespace Core.Forms {
                     this.labelControl1.Text = "Exclude From Redundancies Check";
                     break;
 
-                case IxteToScans.SentenceStarts:
+                case IxteToScans.SentenceStarter:
                     this.MakeEditActive(this.memoStarters);
                     this.labelControl1.Text = "Exclude From Sentence Start Check";
                     break;
@@ -290,9 +290,9 @@ namespace Core.Forms {
             if (this.IxteToProProject == null) {
                 if (listType == IxteToScans.Adverbs)
                     list = this.projectFiles.IgAdverbs;
-                else if (listType == IxteToScans.RepeatingPhrases)
+                else if (listType == IxteToScans.Phrases)
                     list = this.projectFiles.IgPhrases;
-                else if (listType == IxteToScans.RepeatingWords)
+                else if (listType == IxteToScans.Words)
                     list = this.projectFiles.IgWords;
                 else if (listType == IxteToScans.Acronyms)
                     list = this.projectFiles.IgAcronyms;
@@ -302,13 +302,13 @@ namespace Core.Forms {
                     list = this.projectFiles.IgForeignWords;
                 else if (listType == IxteToScans.Cliches)
                     list = this.projectFiles.IgCliches;
-                else if (listType == IxteToScans.MisusedWords)
+                else if (listType == IxteToScans.Homonym)
                     list = this.projectFiles.IgMisused;
                 else if (listType == IxteToScans.ProperNouns)
                     list = this.projectFiles.IgProperNouns;
                 else if (listType == IxteToScans.Redundancies)
                     list = this.projectFiles.IgRedundancies;
-                else if (listType == IxteToScans.SentenceStarts)
+                else if (listType == IxteToScans.SentenceStarter)
                     list = this.projectFiles.IgSentenceStarts;
                 else if (listType == IxteToScans.Tags)
                     list = this.projectFiles.IgTags;
@@ -317,9 +317,9 @@ namespace Core.Forms {
                 string fileName = String.Empty;
                 if (listType == IxteToScans.Adverbs)
                     fileName = $"{this.IxteToProProject.FolderPath}{"ignoredadverbs.txt"}";
-                else if (listType == IxteToScans.RepeatingPhrases)
+                else if (listType == IxteToScans.Phrases)
                     fileName = $"{this.IxteToProProject.FolderPath}{"ignoredphrases.txt"}";
-                else if (listType == IxteToScans.RepeatingWords)
+                else if (listType == IxteToScans.Words)
                     fileName = $"{this.IxteToProProject.FolderPath}{"ignoredwords.txt"}";
                 else if (listType == IxteToScans.Acronyms)
                     fileName = $"{this.IxteToProProject.FolderPath}{"ignoredacronyms.txt"}";
@@ -329,13 +329,13 @@ namespace Core.Forms {
                     fileName = $"{this.IxteToProProject.FolderPath}{"ignoredforeignwords.txt"}";
                 else if (listType == IxteToScans.Cliches)
                     fileName = $"{this.IxteToProProject.FolderPath}{"ignoredcliches.txt"}";
-                else if (listType == IxteToScans.MisusedWords)
+                else if (listType == IxteToScans.Homonym)
                     fileName = $"{this.IxteToProProject.FolderPath}{"ignoredmisusedwords.txt"}";
                 else if (listType == IxteToScans.ProperNouns)
                     fileName = $"{this.IxteToProProject.FolderPath}{"ignoredpropernouns.txt"}";
                 else if (listType == IxteToScans.Redundancies)
                     fileName = $"{this.IxteToProProject.FolderPath}{"ignoredredundancies.txt"}";
-                else if (listType == IxteToScans.SentenceStarts)
+                else if (listType == IxteToScans.SentenceStarter)
                     fileName = $"{this.IxteToProProject.FolderPath}{"ignoredsentencestarters.txt"}";
                 else if (listType == IxteToScans.Tags)
                     fileName = $"{this.IxteToProProject.FolderPath}{"ignoreddialogtags.txt"}";
@@ -354,9 +354,9 @@ namespace Core.Forms {
             List<string> list = null;
             if (listType == IxteToScans.Adverbs)
                 list = this.projectFiles.IgAdverbs;
-            else if (listType == IxteToScans.RepeatingPhrases)
+            else if (listType == IxteToScans.Phrases)
                 list = this.projectFiles.IgPhrases;
-            else if (listType == IxteToScans.RepeatingWords)
+            else if (listType == IxteToScans.Words)
                 list = this.projectFiles.IgWords;
             else if (listType == IxteToScans.Acronyms)
                 list = this.projectFiles.IgAcronyms;
@@ -366,13 +366,13 @@ namespace Core.Forms {
                 list = this.projectFiles.IgForeignWords;
             else if (listType == IxteToScans.Cliches)
                 list = this.projectFiles.IgCliches;
-            else if (listType == IxteToScans.MisusedWords)
+            else if (listType == IxteToScans.Homonym)
                 list = this.projectFiles.IgMisused;
             else if (listType == IxteToScans.ProperNouns)
                 list = this.projectFiles.IgProperNouns;
             else if (listType == IxteToScans.Redundancies)
                 list = this.projectFiles.IgRedundancies;
-            else if (listType == IxteToScans.SentenceStarts)
+            else if (listType == IxteToScans.SentenceStarter)
                 list = this.projectFiles.IgSentenceStarts;
             else if (listType == IxteToScans.Tags)
                 list = this.projectFiles.IgTags;
@@ -383,10 +383,10 @@ namespace Core.Forms {
         }
 
         private bool Modified() {
-            if (this.ListModified(IxteToScans.RepeatingPhrases, this.memoRepeatedPhrases) ||
-                this.ListModified(IxteToScans.RepeatingWords, this.memoRepeatedWords) ||
+            if (this.ListModified(IxteToScans.Phrases, this.memoRepeatedPhrases) ||
+                this.ListModified(IxteToScans.Words, this.memoRepeatedWords) ||
                 this.ListModified(IxteToScans.Adverbs, this.memoAdverbs) ||
-                this.ListModified(IxteToScans.MisusedWords, this.memoMisusedWords) ||
+                this.ListModified(IxteToScans.Homonym, this.memoMisusedWords) ||
                 this.ListModified(IxteToScans.Cliches, this.memoCliches) ||
                 this.ListModified(IxteToScans.Redundancies, this.memoRedundancies) ||
                 this.ListModified(IxteToScans.ProperNouns, this.memoProperNouns) ||
@@ -394,7 +394,7 @@ namespace Core.Forms {
                 this.ListModified(IxteToScans.Profanity, this.memoProfanity) ||
                 this.ListModified(IxteToScans.Foreign, this.memoForeign) ||
                 this.ListModified(IxteToScans.Tags, this.memoTags) ||
-                this.ListModified(IxteToScans.SentenceStarts, this.memoStarters)
+                this.ListModified(IxteToScans.SentenceStarter, this.memoStarters)
                 ) {
                 return true;
             }
@@ -408,16 +408,16 @@ namespace Core.Forms {
                     this.SaveList(IxteToScans.Adverbs, this.memoAdverbs);
                 }
 
-                if (this.ListModified(IxteToScans.RepeatingPhrases, this.memoRepeatedPhrases)) {
-                    this.SaveList(IxteToScans.RepeatingPhrases, this.memoRepeatedPhrases);
+                if (this.ListModified(IxteToScans.Phrases, this.memoRepeatedPhrases)) {
+                    this.SaveList(IxteToScans.Phrases, this.memoRepeatedPhrases);
                 }
 
-                if (this.ListModified(IxteToScans.RepeatingWords, this.memoRepeatedWords)) {
-                    this.SaveList(IxteToScans.RepeatingWords, this.memoRepeatedWords);
+                if (this.ListModified(IxteToScans.Words, this.memoRepeatedWords)) {
+                    this.SaveList(IxteToScans.Words, this.memoRepeatedWords);
                 }
 
-                if (this.ListModified(IxteToScans.MisusedWords, this.memoMisusedWords)) {
-                    this.SaveList(IxteToScans.MisusedWords, this.memoMisusedWords);
+                if (this.ListModified(IxteToScans.Homonym, this.memoMisusedWords)) {
+                    this.SaveList(IxteToScans.Homonym, this.memoMisusedWords);
                 }
 
                 if (this.ListModified(IxteToScans.Cliches, this.memoCliches)) {
@@ -450,8 +450,8 @@ namespace Core.Forms {
                     this.SaveList(IxteToScans.Tags, this.memoTags);
                 }
 
-                if (this.ListModified(IxteToScans.SentenceStarts, this.memoStarters)) {
-                    this.SaveList(IxteToScans.SentenceStarts, this.memoStarters);
+                if (this.ListModified(IxteToScans.SentenceStarter, this.memoStarters)) {
+                    this.SaveList(IxteToScans.SentenceStarter, this.memoStarters);
                 }
             }
             else {
@@ -460,17 +460,17 @@ namespace Core.Forms {
                     GeneralHelper.WriteFile(this.MemoAsStringList(this.memoAdverbs), file);
                 }
 
-                if (this.ListModified(IxteToScans.RepeatingPhrases, this.memoRepeatedPhrases)) {
+                if (this.ListModified(IxteToScans.Phrases, this.memoRepeatedPhrases)) {
                     var file = $"{this.IxteToProProject.FolderPath}{"ignoredphrases.txt"}";
                     GeneralHelper.WriteFile(this.MemoAsStringList(this.memoRepeatedPhrases), file);
                 }
 
-                if (this.ListModified(IxteToScans.RepeatingWords, this.memoRepeatedWords)) {
+                if (this.ListModified(IxteToScans.Words, this.memoRepeatedWords)) {
                     var file = $"{this.IxteToProProject.FolderPath}{"ignoredwords.txt"}";
                     GeneralHelper.WriteFile(this.MemoAsStringList(this.memoRepeatedWords), file);
                 }
 
-                if (this.ListModified(IxteToScans.MisusedWords, this.memoMisusedWords)) {
+                if (this.ListModified(IxteToScans.Homonym, this.memoMisusedWords)) {
                     var file = $"{this.IxteToProProject.FolderPath}{"ignoredmisusedwords.txt"}";
                     GeneralHelper.WriteFile(this.MemoAsStringList(this.memoMisusedWords), file);
                 }
@@ -514,7 +514,7 @@ namespace Core.Forms {
                     GeneralHelper.WriteFile(this.MemoAsStringList(this.memoTags), file);
                 }
 
-                if (this.ListModified(IxteToScans.SentenceStarts, this.memoStarters)) {
+                if (this.ListModified(IxteToScans.SentenceStarter, this.memoStarters)) {
                     var file = $"{this.IxteToProProject.FolderPath}{"ignoredsentencestarters.txt"}";
                     GeneralHelper.WriteFile(this.MemoAsStringList(this.memoStarters), file);
                 }

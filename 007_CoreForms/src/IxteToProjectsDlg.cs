@@ -180,18 +180,18 @@ namespace Core.Forms
 
 
                     // Ensure unique folder name
-                    string folderName = GeneralHelper.GetOsFolder(OsFolders.Documents) + safeFolderName + "\\";
-                    // If the folder already exists under Documents, GetNextFolderName supplies
+                    string folderName = GeneralHelper.GetOsFolder(OsFolders.MyDocsSewProProjects) + safeFolderName + "\\";
+                    // If the folder already exists among the Pro projects, GetNextFolderName supplies
                     // another name there, so an existing folder is never reused.
                     if (Directory.Exists(folderName))
-                        folderName = GeneralHelper.GetNextFolderName(GeneralHelper.GetOsFolder(OsFolders.Documents), safeFolderName) + "\\";
+                        folderName = GeneralHelper.GetNextFolderName(GeneralHelper.GetOsFolder(OsFolders.MyDocsSewProProjects), safeFolderName) + "\\";
 
                     // Create folder on the disk
                     DirectoryInfo dirInfo = Directory.CreateDirectory(folderName);
                     folderName = dirInfo.FullName;
 
 
-                    // This assumes folderName ends with a separator. For "…\Documents\My Book\",
+                    // This assumes folderName ends with a separator. For "…\Projects\My Book\",
                     // GetDirectoryName only drops the trailing separator and GetFileName returns
                     // "My Book", the leaf name stored in Folder.
                     var newProject = new Project { Name = name, Folder = Path.GetFileName(Path.GetDirectoryName(folderName)) };

@@ -86,7 +86,7 @@ namespace Core.Forms
         public bool CheckForUpdates { get; set; } = false;
         /// <summary>
         /// Tab visibility depends on application type. The Updates tab is hidden and the General
-        /// tab is shown only for Manuscript. The IxteTo Pro tab is shown only for Standalone
+        /// tab is shown only for AtomicScribbler. The IxteTo Pro tab is shown only for Word
         /// when IsIxteToPro is set. The dark-skin colour of 38,38,38 overrides the White
         /// backgrounds that InitializeComponent gives the panels.
         /// </summary>
@@ -96,9 +96,9 @@ namespace Core.Forms
             Settings = settings;
             this.LookAndFeel.SkinName = UserLookAndFeel.Default.SkinName;
 
-            if (Config.AppplicationType == AppType.Manuscript)
+            if (Config.AppplicationType == AppType.AtomicScribbler)
             {
-                // No updates for Manuscript
+                // No updates for AtomicScribbler
                 this.xtraTabPageUpdates.PageVisible = false;
 
                 if (SkinHelper.IsDarkSkin(UserLookAndFeel.Default.SkinName))
@@ -110,10 +110,10 @@ namespace Core.Forms
                     this.hyperLinkEdit1.BackColor = WinDrawing.Color.FromArgb(38, 38, 38);
                 }
             }
-            this.xtraTabPageGeneral.PageVisible = Config.AppplicationType == AppType.Manuscript;
+            this.xtraTabPageGeneral.PageVisible = Config.AppplicationType == AppType.AtomicScribbler;
 
             // xtraTabPage3 = IxteToPro
-            xtraTabPage3.PageVisible = Config.AppplicationType == AppType.Standalone && Settings.IsIxteToPro;
+            xtraTabPage3.PageVisible = Config.AppplicationType == AppType.Word && Settings.IsIxteToPro;
         }
 
         /// <summary>

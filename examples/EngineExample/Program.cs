@@ -1,15 +1,18 @@
 // The checks engine's example: it does the host's part. It runs every check on the .txt or .rtf
 // file named on the command line and prints what each found. With --word the text is read as the
-// word processor's paragraphs, under that app type's trial and licence check.
+// word processor's paragraphs, under that app type's trial and licence check. With --options the
+// options dialog (saved on OK) and then the exclusion lists dialog open before the checks run.
 using System;
 using System.IO;
 using System.Linq;
 using Core.Common;
 using Core.Engine;
 using Core.Engine.Helpers;
+using Core.Forms;
 using DevExpress.Data;
 using DevExpress.XtraGrid.Views.Grid;
 using DevExpress.XtraRichEdit;
+using System.Windows.Forms;
 
 namespace EngineExample
 {
@@ -19,7 +22,7 @@ namespace EngineExample
         {
             if (args.Length == 0)
             {
-                Console.WriteLine("Usage: EngineExample.exe <file.txt|file.rtf> [--word]");
+                Console.WriteLine("Usage: EngineExample.exe <file.txt|file.rtf> [--word] [--options]");
                 return 2;
             }
 
@@ -42,6 +45,15 @@ namespace EngineExample
             projectFiles.Setup(settings);
             var builtIn = projectFiles.LoadFiles(true);
             Console.WriteLine($"Built-in word lists {(builtIn ? "present (encrypted, not read)" : "not found")}; ignore lists and monitored words from {settings.WorkingFilesFolder}");
+            if (args.Contains("--options"))
+            {
+                if (new OptionsDlg(settings).ShowDialog() == DialogResult.OK)
+                    settings.SaveSettings();
+                var exclude = new ExcludeDlg(projectFiles, settings, null);
+                exclude.ShowDialog();
+                if (exclude.CaseChange)
+                    projectFiles.SetCaseForNecessaryLists();
+            }
 
             var server = new RichEditDocumentServer();
             server.LoadDocument(args[0], Path.GetExtension(args[0]).ToLower() == ".rtf" ? DocumentFormat.Rtf : DocumentFormat.PlainText);

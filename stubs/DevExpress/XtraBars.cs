@@ -97,6 +97,10 @@ namespace DevExpress.XtraBars
         internal virtual BarItemLink CreateLink() => new BarItemLink(this);
     }
 
+    public class BarButtonItem : BarItem
+    {
+    }
+
     public class BarStaticItem : BarItem
     {
         internal override BarItemLink CreateLink() => new BarStaticItemLink(this);
@@ -230,10 +234,22 @@ namespace DevExpress.XtraBars.Docking
         private readonly DockManager manager;
         private TabControl tabs;
 
+        /// <summary>
+        /// The panel's title, shown while it is not a tab.
+        /// </summary>
+        private readonly Label caption = new Label { Dock = DockStyle.Top, Height = 20, TextAlign = ContentAlignment.MiddleLeft, BackColor = SystemColors.ActiveCaption, ForeColor = SystemColors.ActiveCaptionText };
+
         internal DockPanel(DockManager manager)
         {
             this.manager = manager;
             Size = new Size(200, 200);
+            Controls.Add(caption);
+        }
+
+        protected override void OnControlAdded(ControlEventArgs e)
+        {
+            base.OnControlAdded(e);
+            caption.SendToBack();
         }
 
         /// <summary>
@@ -260,23 +276,25 @@ namespace DevExpress.XtraBars.Docking
             set
             {
                 base.Text = value;
+                caption.Text = value;
                 if (ParentPanel != null)
                     Parent.Text = value;
             }
         }
 
         /// <summary>
-        /// Puts this panel in a tab beside the given one: in its tab container, or in a new
-        /// container that takes the given panel's place.
+        /// Puts this panel in a tab beside the given one: in the given tab container, in the given
+        /// panel's tab container, or in a new container that takes the given panel's place.
         /// </summary>
         public void DockAsTab(DockPanel panel)
         {
-            var container = panel.ParentPanel;
+            var container = panel.tabs != null ? panel : panel.ParentPanel;
             if (container == null)
             {
                 var host = panel.Parent;
                 container = new DockPanel(manager) { Dock = panel.Dock, Size = panel.Size };
                 container.tabs = new TabControl { Dock = DockStyle.Fill };
+                container.caption.Visible = false;
                 container.Controls.Add(container.tabs);
                 host.Controls.Add(container);
                 host.Controls.SetChildIndex(container, host.Controls.GetChildIndex(panel));
@@ -298,6 +316,7 @@ namespace DevExpress.XtraBars.Docking
             child.Detach();
             var page = new TabPage(child.Text);
             child.Dock = DockStyle.Fill;
+            child.caption.Visible = false;
             page.Controls.Add(child);
             tabs.TabPages.Add(page);
             child.ParentPanel = this;
@@ -316,6 +335,7 @@ namespace DevExpress.XtraBars.Docking
             }
             var page = (TabPage)Parent;
             ParentPanel = null;
+            caption.Visible = true;
             page.Controls.Remove(this);
             container.tabs.TabPages.Remove(page);
             page.Dispose();

@@ -268,7 +268,23 @@ namespace DevExpress.XtraEditors
         public new int SelectedIndex
         {
             get => base.SelectedIndex >= 0 ? base.SelectedIndex : Items.IndexOf(Text);
-            set => base.SelectedIndex = value;
+            set
+            {
+                // The chosen item moves down when an item is inserted before it, so choosing the
+                // index that another item now holds is a change.
+                if (value >= 0 && value == base.SelectedIndex && !Equals(Items[value], chosen))
+                    OnSelectedIndexChanged(EventArgs.Empty);
+                else
+                    base.SelectedIndex = value;
+            }
+        }
+
+        private object chosen;
+
+        protected override void OnSelectedIndexChanged(EventArgs e)
+        {
+            chosen = SelectedItem;
+            base.OnSelectedIndexChanged(e);
         }
     }
 
@@ -398,6 +414,27 @@ namespace DevExpress.XtraEditors
             get => Value;
             set => Value = Convert.ToDecimal(value);
         }
+
+        /// <summary>
+        /// A number given as text becomes the value at once, shown with all its decimal places
+        /// (Mono's NumericUpDown would keep the old value and write it over the text).
+        /// </summary>
+        public override string Text
+        {
+            get => base.Text;
+            set
+            {
+                base.Text = value;
+                if (settingText || !decimal.TryParse(value, out var number))
+                    return;
+                settingText = true;
+                DecimalPlaces = Math.Max(DecimalPlaces, (decimal.GetBits(number)[3] >> 16) & 0xFF);
+                Value = Math.Min(Math.Max(number, Minimum), Maximum);
+                settingText = false;
+            }
+        }
+
+        private bool settingText;
     }
 
     /// <summary>

@@ -32,6 +32,23 @@ namespace DevExpress.XtraRichEdit
         public bool Handled { get; set; }
     }
 
+    public class RichEditInvalidFormatExceptionEventArgs : EventArgs
+    {
+        public RichEditInvalidFormatExceptionEventArgs(Exception exception)
+        {
+            Exception = exception;
+        }
+
+        public Exception Exception { get; }
+    }
+
+    public enum RichEditViewType
+    {
+        Simple,
+        Draft,
+        PrintLayout
+    }
+
     public class AutoCorrectEventArgs : EventArgs
     {
         public AutoCorrectEventArgs(AutoCorrectInfo info)
@@ -137,6 +154,26 @@ namespace DevExpress.XtraRichEdit
         public RichEditView ActiveView { get; }
 
         /// <summary>
+        /// Words typed that the table holds are replaced once a character that ends a word follows.
+        /// </summary>
+        public AutoCorrectReplaceInfoCollection AutoCorrectReplaceTable { get; set; }
+
+        /// <summary>
+        /// The print layout shows lines as wide as a page's text (6.5 inches at 96 dots an inch);
+        /// the others wrap at the window.
+        /// </summary>
+        public RichEditViewType ActiveViewType
+        {
+            get => RightMargin > 0 ? RichEditViewType.PrintLayout : RichEditViewType.Simple;
+            set => RightMargin = value == RichEditViewType.PrintLayout ? 624 : 0;
+        }
+
+        /// <summary>
+        /// Raised when a file given as RTF is not RTF; the document is then left as it was.
+        /// </summary>
+        public event EventHandler<RichEditInvalidFormatExceptionEventArgs> InvalidFormatException;
+
+        /// <summary>
         /// Raised after each typed character is in the text; the replacement the handler leaves
         /// in the event's AutoCorrectInfo is then put in place of its range.
         /// </summary>
@@ -150,10 +187,16 @@ namespace DevExpress.XtraRichEdit
 
         public void LoadDocument(string fileName, DocumentFormat format)
         {
+            var content = File.ReadAllText(fileName);
+            if (format == DocumentFormat.Rtf && content.Length > 0 && !content.StartsWith("{\\rtf", StringComparison.Ordinal))
+            {
+                InvalidFormatException?.Invoke(this, new RichEditInvalidFormatExceptionEventArgs(new FormatException($"{fileName} is not an RTF document.")));
+                return;
+            }
             if (format == DocumentFormat.Rtf)
-                Rtf = File.ReadAllText(fileName);
+                Rtf = content;
             else
-                Text = File.ReadAllText(fileName).Replace("\r\n", "\n");
+                Text = content.Replace("\r\n", "\n");
             Modified = false;
         }
 
@@ -195,8 +238,12 @@ namespace DevExpress.XtraRichEdit
                         q++;
                     if (rtf[q] == ' ')
                         q++;
-                    if (word - p == 4 && string.CompareOrdinal(rtf, p, "\\par", 0, 4) == 0 && t < text.Length && text[t] == '\n')
+                    // Mono ends the text with a \par of its own, which would read back as one more line.
+                    bool par = word - p == 4 && string.CompareOrdinal(rtf, p, "\\par", 0, 4) == 0;
+                    if (par && t < text.Length && text[t] == '\n')
                         t++;
+                    else if (par && t >= text.Length)
+                        p = q;
                     result.Append(rtf, p, q - p);
                     p = q;
                 }
@@ -233,14 +280,31 @@ namespace DevExpress.XtraRichEdit
             if (e.Handled || AutoCorrect == null || ReadOnly || char.IsControl(e.KeyChar))
                 return;
             e.Handled = true;
+            int end = SelectionStart + 1;
             SelectedText = e.KeyChar.ToString();
-            int end = SelectionStart;
+            // Mono's text box can leave the caret before the character where a line wraps.
+            Select(end, 0);
             var args = new AutoCorrectEventArgs(new AutoCorrectInfo(Text, end - 1, end));
             AutoCorrect(this, args);
             if (args.AutoCorrectInfo?.ReplaceWith is string replaceWith)
             {
                 Select(args.AutoCorrectInfo.Start, end - args.AutoCorrectInfo.Start);
                 SelectedText = replaceWith;
+            }
+            else if (AutoCorrectReplaceTable != null && !char.IsLetterOrDigit(e.KeyChar))
+            {
+                int start = end - 1;
+                while (start > 0 && char.IsLetterOrDigit(Text[start - 1]))
+                    start--;
+                var word = Text.Substring(start, end - 1 - start);
+                var comparison = AutoCorrectReplaceTable.CaseSensitive ? StringComparison.Ordinal : StringComparison.OrdinalIgnoreCase;
+                var entry = AutoCorrectReplaceTable.FirstOrDefault(r => string.Equals(r.What, word, comparison));
+                if (entry != null)
+                {
+                    Select(start, word.Length);
+                    SelectedText = entry.With;
+                    Select(start + entry.With.Length + 1, 0);
+                }
             }
             Modified = true;
         }
@@ -284,6 +348,15 @@ namespace DevExpress.XtraRichEdit
             }
             else
                 Text = File.ReadAllText(fileName).Replace("\r\n", "\n");
+        }
+
+        /// <summary>
+        /// The text is written as the editor writes it.
+        /// </summary>
+        public void SaveDocument(string fileName, DocumentFormat format)
+        {
+            using (var editor = new RichEditControl { Text = Text })
+                editor.SaveDocument(fileName, format);
         }
     }
 }

@@ -1,11 +1,14 @@
 // Stand-in for the DevExpress WinForms suite: the spell checker of DevExpress.XtraSpellChecker as
-// a word list checker. A word is spelt right when one of the checker's dictionaries or of the
-// shared dictionary storages holds it.
+// a word list checker. A word is spelt right when the system's Hunspell dictionary for the
+// checker's culture (read through the WeCantSpell.Hunspell package), one of the checker's
+// dictionaries or one of the shared dictionary storages holds it.
 using System;
 using System.Collections.Generic;
 using System.ComponentModel;
+using System.Globalization;
 using System.IO;
 using System.Linq;
+using WeCantSpell.Hunspell;
 
 namespace DevExpress.XtraSpellChecker
 {
@@ -61,10 +64,35 @@ namespace DevExpress.XtraSpellChecker
         public List<SpellCheckerCustomDictionary> Dictionaries { get; } = new List<SpellCheckerCustomDictionary>();
         public bool UseSharedDictionaries { get; set; } = true;
 
+        /// <summary>
+        /// The language of the words: the system's dictionary for it (en_US.dic and .aff in the
+        /// Hunspell folder) checks them, where the system has one.
+        /// </summary>
+        public CultureInfo Culture { get; set; }
+
+        private const string SystemDictionaryFolder = "/usr/share/hunspell";
+        private static readonly Dictionary<string, WordList> SystemDictionaries = new Dictionary<string, WordList>();
+
         public bool IsMisspelledWord(string word)
         {
             var shared = UseSharedDictionaries ? SharedDictionaryStorage.Storages.SelectMany(s => s.Dictionaries) : Enumerable.Empty<SpellCheckerCustomDictionary>();
-            return !Dictionaries.Concat(shared).Any(d => d.Contains(word));
+            return SystemDictionary()?.Check(word) != true && !Dictionaries.Concat(shared).Any(d => d.Contains(word));
+        }
+
+        private WordList SystemDictionary()
+        {
+            if (Culture == null)
+                return null;
+            var name = Culture.Name.Replace('-', '_');
+            lock (SystemDictionaries)
+            {
+                if (!SystemDictionaries.TryGetValue(name, out var words))
+                {
+                    var file = Path.Combine(SystemDictionaryFolder, name + ".dic");
+                    SystemDictionaries[name] = words = File.Exists(file) ? WordList.CreateFromFiles(file) : null;
+                }
+                return words;
+            }
         }
     }
 }

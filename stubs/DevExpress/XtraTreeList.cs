@@ -83,6 +83,12 @@ namespace DevExpress.XtraTreeList
             set => Indent = value;
         }
 
+        public TreeListNode FocusedNode
+        {
+            get => SelectedNode?.Tag as TreeListNode;
+            set => SelectedNode = value?.TreeNode;
+        }
+
         public event FocusedNodeChangedEventHandler FocusedNodeChanged;
 
         public object GetDataRecordByNode(TreeListNode node) => node?.DataRecord;

@@ -21,11 +21,11 @@ namespace Scribbler.ApiCalls
             {
                 using (var client = new HttpClient())
                 {
-                    client.BaseAddress = new Uri("https://updates.example/atomicUpdates.json");
+                    client.BaseAddress = new Uri(WebAddress.Of("https://updates.example/atomicUpdates.json"));
                     client.DefaultRequestHeaders.Accept.Clear();
                     client.DefaultRequestHeaders.Accept.Add(new MediaTypeWithQualityHeaderValue("application/json"));
                     //Get the API result
-                    string urlString = "https://updates.example/atomicUpdates.json";
+                    string urlString = WebAddress.Of("https://updates.example/atomicUpdates.json");
                     // Blocks the calling thread on .Result until the response arrives. Because the
                     // URL is absolute, the base address has no effect on this call.
                     HttpResponseMessage response = client.GetAsync(urlString).Result;

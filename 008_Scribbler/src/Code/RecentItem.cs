@@ -21,18 +21,18 @@ namespace Scribbler.Code
 			Owner = owner;
 			Model = item;
 			hyperlinkLabelControl.Text = item.Caption;
-			// Image indices: 1 for a Writer folder, 2 for a Bookcase document, 3 for a Bookcase
+			// Image indices: 1 for a Book folder, 2 for a Research document, 3 for a Research
 			// folder, and 0 for anything else.
 			int img = 0;
-			if ((item.ItemType == ItemType.Folder) && (item.ItemSection == ItemSection.Writer))
+			if ((item.ItemType == ItemType.Folder) && (item.ItemSection == ItemSection.Book))
 			{
 				img = 1;
 			}
-			else if ((item.ItemType == ItemType.Document) && (item.ItemSection == ItemSection.Bookcase))
+			else if ((item.ItemType == ItemType.Scene) && (item.ItemSection == ItemSection.Research))
 			{
 				img = 2;
 			}
-			else if ((item.ItemType == ItemType.Folder) && (item.ItemSection == ItemSection.Bookcase))
+			else if ((item.ItemType == ItemType.Folder) && (item.ItemSection == ItemSection.Research))
 			{
 				img = 3;
 			}

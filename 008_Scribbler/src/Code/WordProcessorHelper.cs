@@ -41,7 +41,7 @@ namespace Scribbler.Code
 		{
 			// The user copy lives in the user folder and is seeded from the copy beside the
 			// executable.
-			var dest = $"{GeneralHelper.GetOsFolder(OsFolders.AtomicUser)}{"acr.dat"}";
+			var dest = $"{GeneralHelper.GetOsFolder(OsFolders.AppDataAs)}{"acr.dat"}";
 			// Copies when the user copy is missing or when force is true. A failed copy is only
 			// logged, and the destination path is returned either way.
 			if (!File.Exists(dest) || force)

@@ -45,14 +45,14 @@ namespace Scribbler.Forms
             InitializeComponent();
             _appSettings       = appSettings;
             _type              = type;
-            spinEdit1.Text     = type == ItemType.Note ? _appSettings.IndentationLeft.ToString() : _appSettings.IndentationLeftNotes.ToString();
-            spinEdit2.Text     = type == ItemType.Note ? _appSettings.IndentationRight.ToString() : _appSettings.IndentationRightNotes.ToString();
-            spinEdit3.Text     = type == ItemType.Note ? _appSettings.IndentationFirstLine.ToString() : _appSettings.IndentationFirstLineNotes.ToString();
-            spinEdit5.Text     = type == ItemType.Note ? _appSettings.SpacingBefore.ToString() : _appSettings.SpacingBeforeNotes.ToString();
-            spinEdit4.Text     = type == ItemType.Note ? _appSettings.SpacingAfter.ToString() : _appSettings.SpacingAfterNotes.ToString();
-            spinEdit6.Text     = type == ItemType.Note ? _appSettings.LineSpacingAt.ToString() : _appSettings.LineSpacingAtNotes.ToString();
-            comboBoxEdit1.SelectedIndex = comboBoxEdit1.Properties.Items.IndexOf(type == ItemType.Note ? _appSettings.Alignment : _appSettings.AlignmentNotes);
-            comboBoxEdit2.SelectedIndex = comboBoxEdit2.Properties.Items.IndexOf(type == ItemType.Note ? _appSettings.LineSpacing : _appSettings.LineSpacingNotes);
+            spinEdit1.Text     = type != ItemType.Note ? _appSettings.IndentationLeft.ToString() : _appSettings.IndentationLeftNotes.ToString();
+            spinEdit2.Text     = type != ItemType.Note ? _appSettings.IndentationRight.ToString() : _appSettings.IndentationRightNotes.ToString();
+            spinEdit3.Text     = type != ItemType.Note ? _appSettings.IndentationFirstLine.ToString() : _appSettings.IndentationFirstLineNotes.ToString();
+            spinEdit5.Text     = type != ItemType.Note ? _appSettings.SpacingBefore.ToString() : _appSettings.SpacingBeforeNotes.ToString();
+            spinEdit4.Text     = type != ItemType.Note ? _appSettings.SpacingAfter.ToString() : _appSettings.SpacingAfterNotes.ToString();
+            spinEdit6.Text     = type != ItemType.Note ? _appSettings.LineSpacingAt.ToString() : _appSettings.LineSpacingAtNotes.ToString();
+            comboBoxEdit1.SelectedIndex = comboBoxEdit1.Properties.Items.IndexOf(type != ItemType.Note ? _appSettings.Alignment : _appSettings.AlignmentNotes);
+            comboBoxEdit2.SelectedIndex = comboBoxEdit2.Properties.Items.IndexOf(type != ItemType.Note ? _appSettings.LineSpacing : _appSettings.LineSpacingNotes);
             SpacingChange();
         }
 
@@ -99,7 +99,7 @@ namespace Scribbler.Forms
 
             try
             {
-                if (_type == ItemType.Note)
+                if (_type != ItemType.Note)
                 {
                     _appSettings.Alignment            = comboBoxEdit1.Text;
                     _appSettings.IndentationLeft      = spinEdit1.Text.ToFloatDefault();
@@ -144,14 +144,14 @@ namespace Scribbler.Forms
             {
                 var defaultSettings = new AppSettings();
 
-                spinEdit1.Text     = _type == ItemType.Note ? defaultSettings.IndentationLeft.ToString() : defaultSettings.IndentationLeftNotes.ToString();
-                spinEdit2.Text     = _type == ItemType.Note ? defaultSettings.IndentationRight.ToString() : defaultSettings.IndentationRightNotes.ToString();
-                spinEdit3.Text     = _type == ItemType.Note ? defaultSettings.IndentationFirstLine.ToString() : defaultSettings.IndentationFirstLineNotes.ToString();
-                spinEdit5.Text     = _type == ItemType.Note ? defaultSettings.SpacingBefore.ToString() : defaultSettings.SpacingBeforeNotes.ToString();
-                spinEdit4.Text     = _type == ItemType.Note ? defaultSettings.SpacingAfter.ToString() : defaultSettings.SpacingAfterNotes.ToString();
-                spinEdit6.Text     = _type == ItemType.Note ? defaultSettings.LineSpacingAt.ToString() : defaultSettings.LineSpacingAtNotes.ToString();
-                comboBoxEdit1.SelectedIndex = comboBoxEdit1.Properties.Items.IndexOf(_type == ItemType.Note ? defaultSettings.Alignment : defaultSettings.AlignmentNotes);
-                comboBoxEdit2.SelectedIndex = comboBoxEdit2.Properties.Items.IndexOf(_type == ItemType.Note ? defaultSettings.LineSpacing : defaultSettings.LineSpacingNotes);
+                spinEdit1.Text     = _type != ItemType.Note ? defaultSettings.IndentationLeft.ToString() : defaultSettings.IndentationLeftNotes.ToString();
+                spinEdit2.Text     = _type != ItemType.Note ? defaultSettings.IndentationRight.ToString() : defaultSettings.IndentationRightNotes.ToString();
+                spinEdit3.Text     = _type != ItemType.Note ? defaultSettings.IndentationFirstLine.ToString() : defaultSettings.IndentationFirstLineNotes.ToString();
+                spinEdit5.Text     = _type != ItemType.Note ? defaultSettings.SpacingBefore.ToString() : defaultSettings.SpacingBeforeNotes.ToString();
+                spinEdit4.Text     = _type != ItemType.Note ? defaultSettings.SpacingAfter.ToString() : defaultSettings.SpacingAfterNotes.ToString();
+                spinEdit6.Text     = _type != ItemType.Note ? defaultSettings.LineSpacingAt.ToString() : defaultSettings.LineSpacingAtNotes.ToString();
+                comboBoxEdit1.SelectedIndex = comboBoxEdit1.Properties.Items.IndexOf(_type != ItemType.Note ? defaultSettings.Alignment : defaultSettings.AlignmentNotes);
+                comboBoxEdit2.SelectedIndex = comboBoxEdit2.Properties.Items.IndexOf(_type != ItemType.Note ? defaultSettings.LineSpacing : defaultSettings.LineSpacingNotes);
             }
             catch (Exception ex)
             {

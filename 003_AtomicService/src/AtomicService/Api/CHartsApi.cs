@@ -3,6 +3,7 @@ using System.Globalization;
 using System.IO;
 using System.Net;
 using System.Web.Script.Serialization;
+using Atomic.Api;
 using Atomic.Api.Helpers;
 using Atomic.Api.Stats;
 using Core.Common;
@@ -17,7 +18,7 @@ namespace AtomicService.Api
 
             try
             {
-                var httpWebRequest = (HttpWebRequest)WebRequest.Create("https://www.charts-service.example/Writer/ChartsUpdate/Delete");
+                var httpWebRequest = (HttpWebRequest)WebRequest.Create(WebAddress.Of("https://www.charts-service.example/Writer/ChartsUpdate/Delete"));
 
                 httpWebRequest.ContentType = "application/json";
 
@@ -58,7 +59,7 @@ namespace AtomicService.Api
 
             try
             {
-                var httpWebRequest = (HttpWebRequest)WebRequest.Create("https://www.charts-service.example/Writer/ChartsUpdate/Create");
+                var httpWebRequest = (HttpWebRequest)WebRequest.Create(WebAddress.Of("https://www.charts-service.example/Writer/ChartsUpdate/Create"));
 
                 httpWebRequest.ContentType = "application/json";
 

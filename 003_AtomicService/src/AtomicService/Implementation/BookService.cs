@@ -1,8 +1,12 @@
 using System;
 using System.Collections.Generic;
+using System.Data.SQLite;
+using System.Diagnostics;
 using System.Globalization;
 using System.IO;
+using System.IO.Compression;
 using System.Linq;
+using Atomic.Api;
 using Atomic.Api.Stats;
 using AtomicBiz;
 using AtomicBiz.Recent_Books;
@@ -10,16 +14,20 @@ using AtomicBiz.View_Models;
 using AtomicDb;
 using AtomicDb.Data_Models;
 using AtomicDb.Migrations;
+using AtomicService.Api;
 using AtomicService.Interface;
 using AutoMapper;
 using Core.Common;
+using Core.Common.Helpers;
+using DevExpress.XtraRichEdit;
 using DevExpress.XtraSpellChecker;
 using Scribbler.Code.Interfaces;
 
 namespace AtomicService.Implementation
 {
     /// <summary>
-    /// The open project (Book), its database (Get, Insert, Update) and the list of recent projects.
+    /// The open project (Book), its database (Get, Insert, Update) and the list of recent projects;
+    /// the charts service through ChartsApi.
     /// </summary>
     public class BookService : IBookService
     {
@@ -435,53 +443,438 @@ namespace AtomicService.Implementation
 
         #endregion
 
-        #region The next issue's: sample project, backup, export, spelling, find, external files, word counts and charts
+        #region The sample project
 
-        public void CreateSampleData() => throw new NotImplementedException();
+        private static string FirstOpenedSignalFile => GeneralHelper.GetOsFolder(OsFolders.AppDataAs) + AtomicConst.FirstOpenedSignalFile;
 
-        public bool IsFirstTimeAppOpened() => throw new NotImplementedException();
+        /// <summary>
+        /// Until the sample project is set up, the signal file is missing from the user's folder.
+        /// </summary>
+        public bool IsFirstTimeAppOpened()
+        {
+            return !File.Exists(FirstOpenedSignalFile);
+        }
 
-        public void SetUpSampleBook() => throw new NotImplementedException();
+        /// <summary>
+        /// The sample project in the documents folder, brought up to date and given the sample
+        /// data; it becomes the most recent project, and the signal file tells that it is done.
+        /// </summary>
+        public void SetUpSampleBook()
+        {
+            if (CreateBook(GeneralHelper.GetOsFolder(OsFolders.MyDocsAs), AtomicConst.SampleProjectFolder) == null)
+                return;
 
-        public string BackupTo(string backupFolder, bool autoBackup, bool oncePerDay, bool automated = true) => throw new NotImplementedException();
+            DoBookVersionCheckAndUpdate(string.Format("{0}\\{1}", Book.GetInstance().BookFolder, AtomicConst.AtomicFolderFile));
+            CreateDefaultsForNewBook();
+            CreateSampleData();
+            File.WriteAllText(FirstOpenedSignalFile, string.Empty);
+        }
 
-        public bool SingleDocumentExport(string fileName, IList<TreeItemViewModel> scenesList) => throw new NotImplementedException();
+        /// <summary>
+        /// A chapter of two scenes in the content tree and a note among the fragments of the open
+        /// project.
+        /// </summary>
+        public void CreateSampleData()
+        {
+            var chapter = CreateFolder(ItemSection.Book, "Chapter One", Get.RootItemIdForSection(ItemSection.Book), 0);
+            SaveText(CreateDocument(ItemSection.Book, "The Harbour", chapter.ID, 0),
+                "The boats came in at dusk, one after another, their lamps swinging over the water.\nMara counted them from the harbour wall.");
+            SaveText(CreateDocument(ItemSection.Book, "The Storm", chapter.ID, 1),
+                "By midnight the wind had turned, and the last boat was still out beyond the point.");
+            SaveText(CreateNote(ItemSection.Fragments, "Ideas", Get.RootItemIdForSection(ItemSection.Fragments), 0),
+                "Who keeps the harbour lamp? Why was the last boat late?");
+        }
 
-        public bool SaveAs(string fileName, TreeItemViewModel scene) => throw new NotImplementedException();
+        private void SaveText(TreeItemViewModel item, string text)
+        {
+            new RichEditDocumentServer { Text = text }.SaveDocument(GetFileName(item), DocumentFormat.Rtf);
+        }
 
-        public void LoadCustomDictionary(SharedDictionaryStorage storage, string culture, SpellChecker spellChecker) => throw new NotImplementedException();
+        #endregion
 
-        public void PreLoadDictionary(SharedDictionaryStorage storage) => throw new NotImplementedException();
+        #region Backup and export
 
-        public void PerformSearch(string searchText, bool documentTreeOnly, IProgressView progressView, ref bool stop) => throw new NotImplementedException();
+        /// <summary>
+        /// The project folder, less its lock file, zipped into the backup folder as
+        /// "folder yyyy-MM-dd HH-mm-ss.zip"; returns the zip's path, or empty when none is made. An
+        /// automated backup is made only with autoBackup on, and with oncePerDay only when none was
+        /// made that day.
+        /// </summary>
+        public string BackupTo(string backupFolder, bool autoBackup, bool oncePerDay, bool automated = true)
+        {
+            try
+            {
+                if (automated && (!autoBackup || oncePerDay && Get.BookMetaData().Any(m => m.ID == MetaValues.BookAutoAction && m.Date1?.Date == DateTime.Today)))
+                    return string.Empty;
 
-        public List<string> GetFindInFilesHistory() => throw new NotImplementedException();
+                var folder = Book.GetInstance().BookFolder;
+                var zip = Path.Combine(backupFolder, string.Format("{0} {1:yyyy-MM-dd HH-mm-ss}.zip", Path.GetFileName(folder), DateTime.Now));
+                using (var archive = ZipFile.Open(zip, ZipArchiveMode.Create))
+                {
+                    foreach (var file in Directory.GetFiles(folder, "*", SearchOption.AllDirectories).Where(f => Path.GetFileName(f) != LockFile.FileName))
+                        archive.CreateEntryFromFile(file, file.Substring(folder.Length + 1).Replace('\\', '/'));
+                }
 
-        public void SaveFindInFilesHistory(List<string> list) => throw new NotImplementedException();
+                if (automated)
+                    Insert.BookMetaDate(MetaValues.BookAutoAction, DateHelper.CurrentDateTimeUtc());
 
-        public bool OpenExternalFile(TreeItemViewModel item) => throw new NotImplementedException();
+                return zip;
+            }
+            catch (Exception ex)
+            {
+                Logger.LogException(ex);
+                return string.Empty;
+            }
+        }
 
-        public bool OpenExternalBookmark(TreeItemViewModel item) => throw new NotImplementedException();
+        /// <summary>
+        /// The documents' text one after the other in one file: plain text for a .txt file, else RTF.
+        /// </summary>
+        public bool SingleDocumentExport(string fileName, IList<TreeItemViewModel> scenesList)
+        {
+            try
+            {
+                var text = string.Join("\n", scenesList.Where(IsDocument).Select(i => LoadDocument(i).Text));
+                var format = Path.GetExtension(fileName).ToLowerInvariant() == AtomicConst.FileTxt ? DocumentFormat.PlainText : DocumentFormat.Rtf;
+                new RichEditDocumentServer { Text = text }.SaveDocument(fileName, format);
+                return true;
+            }
+            catch (Exception ex)
+            {
+                Logger.LogException(ex);
+                return false;
+            }
+        }
 
-        public bool SetDailyWordCounts(IList<TreeItemViewModel> scenesList, IList<TreeItemViewModel> fragmentsList, string bookName, bool backupText) => throw new NotImplementedException();
+        public bool SaveAs(string fileName, TreeItemViewModel scene)
+        {
+            return SingleDocumentExport(fileName, new[] { scene });
+        }
 
-        public InformationModel GetTotalWordCount(IList<TreeItemViewModel> scenesList, bool backupText = false) => throw new NotImplementedException();
+        private static bool IsDocument(TreeItemViewModel item)
+        {
+            return item.ItemType == ItemType.Scene || item.ItemType == ItemType.Note;
+        }
 
-        public void InsertDummyWordCountData() => throw new NotImplementedException();
+        private RichEditDocumentServer LoadDocument(TreeItemViewModel item)
+        {
+            var server = new RichEditDocumentServer();
+            server.LoadDocument(GetFileName(item), Get.DocumentType(item.ID) == FileType.FileText ? DocumentFormat.PlainText : DocumentFormat.Rtf);
+            return server;
+        }
 
-        public IList<DailyStatsViewModel> GetDailyStats() => throw new NotImplementedException();
+        #endregion
 
-        public bool ActiveChartsExist() => throw new NotImplementedException();
+        #region Spelling
 
-        public List<ChartViewModel> GetAllCharts() => throw new NotImplementedException();
+        private static string CustomDictionaryFile => GeneralHelper.GetOsFolder(OsFolders.AppDataAs) + "custom.dic";
 
-        public ChartViewModel GetCurrentChart() => throw new NotImplementedException();
+        /// <summary>
+        /// The checker checks in the language of the project's dictionary, and with the user's own
+        /// words from the shared storage.
+        /// </summary>
+        public void LoadCustomDictionary(SharedDictionaryStorage storage, string culture, SpellChecker spellChecker)
+        {
+            PreLoadDictionary(storage);
+            spellChecker.Culture = new CultureInfo(culture);
+            spellChecker.UseSharedDictionaries = true;
+        }
 
-        public ChartsResponse OpenChart(ChartViewModel chart) => throw new NotImplementedException();
+        /// <summary>
+        /// The user's own words (custom.dic in the user's folder, one a line) go into the shared
+        /// storage, once.
+        /// </summary>
+        public void PreLoadDictionary(SharedDictionaryStorage storage)
+        {
+            if (storage.Dictionaries.Any(d => d.DictionaryPath == CustomDictionaryFile))
+                return;
 
-        public ChartsResponse DeleteChart(ChartViewModel chart) => throw new NotImplementedException();
+            if (!File.Exists(CustomDictionaryFile))
+                File.WriteAllText(CustomDictionaryFile, string.Empty);
+            var dictionary = new SpellCheckerCustomDictionary { DictionaryPath = CustomDictionaryFile };
+            dictionary.Load();
+            storage.Dictionaries.Add(dictionary);
+        }
 
-        public bool UpdateChartDetails(ChartViewModel chart) => throw new NotImplementedException();
+        #endregion
+
+        #region Find
+
+        private static string FindInFilesFile => GeneralHelper.GetOsFolder(OsFolders.AppDataAs) + AtomicConst.FindInFilesList;
+
+        /// <summary>
+        /// Each place where the text is found, case aside, in the documents and notes of the content
+        /// tree, and unless documentTreeOnly of the fragments and the research, is reported with its
+        /// paragraph's number, its position there and the text around it; the progress after each
+        /// item. It stops when stop turns true.
+        /// </summary>
+        public void PerformSearch(string searchText, bool documentTreeOnly, IProgressView progressView, ref bool stop)
+        {
+            if (string.IsNullOrEmpty(searchText))
+                return;
+
+            var sections = documentTreeOnly ? new[] { ItemSection.Book } : new[] { ItemSection.Book, ItemSection.Fragments, ItemSection.Research };
+            foreach (var item in sections.SelectMany(GetAllItems).Where(IsDocument))
+            {
+                if (stop)
+                    return;
+
+                var document = LoadDocument(item).Document;
+                var paragraphs = document.Paragraphs.Select(p => document.GetText(p.Range)).ToList();
+                for (var p = 0; p < paragraphs.Count; p++)
+                {
+                    var text = paragraphs[p];
+                    for (var i = text.IndexOf(searchText, StringComparison.CurrentCultureIgnoreCase); i >= 0; i = text.IndexOf(searchText, i + searchText.Length, StringComparison.CurrentCultureIgnoreCase))
+                    {
+                        var start = Math.Max(0, i - 40);
+                        progressView.SearchResult(new SearchItemViewModel
+                        {
+                            TreeItem = item,
+                            ParagraphId = p,
+                            StartInParagraph = i,
+                            SearchValue = searchText,
+                            Extract = text.Substring(start, Math.Min(text.Length, i + searchText.Length + 40) - start)
+                        });
+                    }
+                }
+
+                progressView.SearchProgress();
+            }
+        }
+
+        public List<string> GetFindInFilesHistory()
+        {
+            return GeneralHelper.LoadFile(FindInFilesFile);
+        }
+
+        public void SaveFindInFilesHistory(List<string> list)
+        {
+            GeneralHelper.WriteFile(list, FindInFilesFile);
+        }
+
+        #endregion
+
+        #region Outside the program
+
+        public bool OpenExternalFile(TreeItemViewModel item)
+        {
+            var file = GetFileName(item).Replace('\\', Path.DirectorySeparatorChar);
+            return File.Exists(file) && OpenExternal(file);
+        }
+
+        public bool OpenExternalBookmark(TreeItemViewModel item)
+        {
+            return OpenExternal(GetBookmark(item.ID));
+        }
+
+        /// <summary>
+        /// The file or address is opened by the program the system has for it. Mono's shell execute
+        /// gives up even where it finds xdg-open, so on Unix xdg-open is started itself.
+        /// </summary>
+        private static bool OpenExternal(string fileOrAddress)
+        {
+            try
+            {
+                if (Environment.OSVersion.Platform == PlatformID.Unix)
+                    Process.Start("xdg-open", "\"" + fileOrAddress + "\"");
+                else
+                    Process.Start(fileOrAddress);
+                return true;
+            }
+            catch (Exception ex)
+            {
+                Logger.LogException(ex, false);
+                return false;
+            }
+        }
+
+        #endregion
+
+        #region Word counts
+
+        /// <summary>
+        /// The words and characters (line breaks aside) of the documents and notes in the list. With
+        /// backupText a copy of each is kept in the project's scene backups, one a day, the latest
+        /// MaxSceneBackups of each.
+        /// </summary>
+        public InformationModel GetTotalWordCount(IList<TreeItemViewModel> scenesList, bool backupText = false)
+        {
+            var count = new InformationModel();
+            foreach (var item in scenesList.Where(IsDocument))
+            {
+                var text = LoadDocument(item).Text;
+                count.WordCount += StringsHelper.WordCount(text);
+                count.CharacterCount += text.Count(c => c != '\n');
+                if (backupText)
+                    BackupText(item);
+            }
+
+            return count;
+        }
+
+        private void BackupText(TreeItemViewModel item)
+        {
+            var file = GetFileName(item);
+            var folder = Book.GetInstance().SceneBackupFolder;
+            File.Copy(file, string.Format("{0}\\{1}_{2:yyyyMMdd}{3}", folder, item.ID, DateTime.Now, Path.GetExtension(file)), true);
+            foreach (var old in Directory.GetFiles(folder, item.ID + "_*").OrderByDescending(f => f).Skip(AtomicConst.MaxSceneBackups))
+                File.Delete(old);
+        }
+
+        /// <summary>
+        /// Today's row of the work statistics takes the counts of the documents and of the
+        /// fragments, and atomic.scribbler the documents' word count with the book's name.
+        /// </summary>
+        public bool SetDailyWordCounts(IList<TreeItemViewModel> scenesList, IList<TreeItemViewModel> fragmentsList, string bookName, bool backupText)
+        {
+            try
+            {
+                var documents = GetTotalWordCount(scenesList, backupText);
+                SetWordCounts(DateTime.Today, documents, GetTotalWordCount(fragmentsList, backupText));
+                return UpdateAtomicFile(documents.WordCount, bookName);
+            }
+            catch (Exception ex)
+            {
+                Logger.LogException(ex);
+                return false;
+            }
+        }
+
+        private static void SetWordCounts(DateTime day, InformationModel documents, InformationModel fragments)
+        {
+            using (var db = new SQLiteConnection(AtomicDb.Action.ConnectionString))
+            {
+                db.Open();
+                var sql = Get.IdForWordCountDate(day.Ticks, db) == 0
+                    ? @"insert into WorkStats (WorkDate, DocumentWordCount, DocumentCharacterCount, FragmentsWordCount, FragmentsCharacterCount)
+                        values (@date, @documentWords, @documentCharacters, @fragmentsWords, @fragmentsCharacters);"
+                    : @"update WorkStats set DocumentWordCount = @documentWords, DocumentCharacterCount = @documentCharacters,
+                        FragmentsWordCount = @fragmentsWords, FragmentsCharacterCount = @fragmentsCharacters where WorkDate = @date;";
+                using (var cmd = new SQLiteCommand(sql, db))
+                {
+                    cmd.Parameters.AddWithValue("@date", day.Ticks);
+                    cmd.Parameters.AddWithValue("@documentWords", documents.WordCount);
+                    cmd.Parameters.AddWithValue("@documentCharacters", documents.CharacterCount);
+                    cmd.Parameters.AddWithValue("@fragmentsWords", fragments.WordCount);
+                    cmd.Parameters.AddWithValue("@fragmentsCharacters", fragments.CharacterCount);
+                    cmd.ExecuteNonQuery();
+                }
+            }
+        }
+
+        /// <summary>
+        /// The days' statistics, the latest first, each with the day before it.
+        /// </summary>
+        public IList<DailyStatsViewModel> GetDailyStats()
+        {
+            var stats = Mapper.Map<List<DailyStatsViewModel>>(Get.StatsForProject());
+            for (var i = 0; i < stats.Count - 1; i++)
+                stats[i].PreviousDay = stats[i + 1];
+
+            return stats;
+        }
+
+        /// <summary>
+        /// Made-up counts for the 30 days before today, growing day by day, to try the statistics.
+        /// </summary>
+        public void InsertDummyWordCountData()
+        {
+            var random = new Random();
+            long words = 0;
+            for (var day = 30; day > 0; day--)
+            {
+                words += random.Next(200, 2000);
+                SetWordCounts(DateTime.Today.AddDays(-day), new InformationModel { WordCount = words, CharacterCount = words * 5 },
+                    new InformationModel { WordCount = words / 10, CharacterCount = words / 2 });
+            }
+        }
+
+        #endregion
+
+        #region Charts
+
+        public bool ActiveChartsExist()
+        {
+            return Get.ActiveChartsExist();
+        }
+
+        public List<ChartViewModel> GetAllCharts()
+        {
+            return Mapper.Map<List<ChartViewModel>>(Get.ChartsForProject());
+        }
+
+        /// <summary>
+        /// This month's chart, made when there is none, with November's word target in November.
+        /// </summary>
+        public ChartViewModel GetCurrentChart()
+        {
+            if (Get.ChartForCurrentMonth() == null)
+            {
+                var now = DateTime.Now;
+                SaveChart(@"insert into Charts (Title, Name, Month, Year, WordTarget, TimeTarget, UniqueId, Type, Status)
+                    values (@title, @name, @month, @year, @wordTarget, @timeTarget, @uniqueId, @type, 1);", new ChartViewModel
+                {
+                    Title = now.ToString("MMMM yyyy"),
+                    Name = Book.GetInstance().AtomicFile?.Name,
+                    Month = now.Month,
+                    Year = now.Year,
+                    WordTarget = now.Month == 11 ? ChartHelper.NovemberWordTarget : ChartHelper.DefaultWordTarget,
+                    UniqueId = ChartHelper.GetUniqueId()
+                });
+            }
+
+            return Mapper.Map<ChartViewModel>(Get.ChartForCurrentMonth());
+        }
+
+        public bool UpdateChartDetails(ChartViewModel chart)
+        {
+            return SaveChart("update Charts set Title = @title, Name = @name, WordTarget = @wordTarget, TimeTarget = @timeTarget, Type = @type where ID = @id;", chart);
+        }
+
+        /// <summary>
+        /// The chart is sent to the charts service and, once there, shown at its address.
+        /// </summary>
+        public ChartsResponse OpenChart(ChartViewModel chart)
+        {
+            var response = new ChartsApi().UpdateChart(chart);
+            if (response.Status == 200)
+                OpenExternal(WebAddress.Of(AtomicConst.URLChart) + chart.UniqueId);
+
+            return response;
+        }
+
+        /// <summary>
+        /// The chart is taken off the charts service and, once off, out of the project's charts.
+        /// </summary>
+        public ChartsResponse DeleteChart(ChartViewModel chart)
+        {
+            var response = new ChartsApi().DeleteChart(chart);
+            if (response.Status == 200)
+                SaveChart("update Charts set Status = 0 where ID = @id;", chart);
+
+            return response;
+        }
+
+        private static bool SaveChart(string sql, ChartViewModel chart)
+        {
+            using (var db = new SQLiteConnection(AtomicDb.Action.ConnectionString))
+            {
+                db.Open();
+                using (var cmd = new SQLiteCommand(sql, db))
+                {
+                    cmd.Parameters.AddWithValue("@id", chart.Id);
+                    cmd.Parameters.AddWithValue("@title", chart.Title);
+                    cmd.Parameters.AddWithValue("@name", chart.Name);
+                    cmd.Parameters.AddWithValue("@month", chart.Month);
+                    cmd.Parameters.AddWithValue("@year", chart.Year);
+                    cmd.Parameters.AddWithValue("@wordTarget", chart.WordTarget);
+                    cmd.Parameters.AddWithValue("@timeTarget", chart.TimeTarget);
+                    cmd.Parameters.AddWithValue("@uniqueId", chart.UniqueId);
+                    cmd.Parameters.AddWithValue("@type", chart.Type);
+                    return cmd.ExecuteNonQuery() > 0;
+                }
+            }
+        }
 
         #endregion
     }

@@ -2,11 +2,7 @@
  * Tree-list operation that walks the nodes and records the first node whose bound data record is
  * the searched view-model object.
  */
-using AtomicBiz.Abstract;
-using AtomicBiz.Helpers;
-using AtomicBiz.OtherObjects;
 using AtomicBiz.View_Models;
-using AtomicService.Helper;
 using DevExpress.Data;
 using DevExpress.XtraTreeList.Nodes;
 using DevExpress.XtraTreeList.Nodes.Operations;

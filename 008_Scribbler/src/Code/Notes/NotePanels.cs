@@ -69,7 +69,8 @@ namespace Scribbler.Code.Notes
 
             panel.CreateDockPanel(item, DockManager, dockPanel, _ribbon, _settingsService);
             _notes.Insert(0, panel);
-            if (_notes.Count == 0)
+            panel.RichEdit.Enter += richEditControl_Enter;
+            if (_notes.Count == 1)
                 ResizeNotesPanels();
             panel.SpellChecker = SpellChecker;
             // Apply the shared zoom so a new note matches the others.
@@ -239,7 +240,7 @@ namespace Scribbler.Code.Notes
             var form = Owner as ScribblerForm;
             if (form != null)
             {
-                form.SwitchRibbon(SwitchRibbonAction.WordProcesser);
+                form.SwitchRibbon(SwitchRibbonAction.WordProcessor);
                 form.MakeMeActive(note.NoteModel);
             }
         }
