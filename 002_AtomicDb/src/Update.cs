@@ -163,6 +163,49 @@ namespace AtomicDb
             }
         }
 
+        /// <summary>
+        /// The day's row of the work statistics, added when the day has none.
+        /// </summary>
+        public static bool WorkStats(long date, long documentWords, long documentCharacters, long fragmentsWords, long fragmentsCharacters)
+        {
+            using (var db = new SQLiteConnection(ConnectionString))
+            {
+                db.Open();
+                var sql = Get.IdForWordCountDate(date, db) == 0
+                    ? @"insert into WorkStats (WorkDate, DocumentWordCount, DocumentCharacterCount, FragmentsWordCount, FragmentsCharacterCount)
+                        values (@date, @documentWords, @documentCharacters, @fragmentsWords, @fragmentsCharacters);"
+                    : @"update WorkStats set DocumentWordCount = @documentWords, DocumentCharacterCount = @documentCharacters,
+                        FragmentsWordCount = @fragmentsWords, FragmentsCharacterCount = @fragmentsCharacters where WorkDate = @date;";
+                return Execute(db, sql, new SQLiteParameter("@date", date), new SQLiteParameter("@documentWords", documentWords),
+                    new SQLiteParameter("@documentCharacters", documentCharacters), new SQLiteParameter("@fragmentsWords", fragmentsWords),
+                    new SQLiteParameter("@fragmentsCharacters", fragmentsCharacters)) > 0;
+            }
+        }
+
+        /// <summary>
+        /// A chart's details; a chart without an ID yet is added as an active chart.
+        /// </summary>
+        public static bool Chart(ChartDataModel chart)
+        {
+            using (var db = new SQLiteConnection(ConnectionString))
+            {
+                db.Open();
+                var sql = chart.Id == 0
+                    ? @"insert into Charts (Title, Name, Month, Year, WordTarget, TimeTarget, UniqueId, Type, Status)
+                        values (@title, @name, @month, @year, @wordTarget, @timeTarget, @uniqueId, @type, 1);"
+                    : "update Charts set Title = @title, Name = @name, WordTarget = @wordTarget, TimeTarget = @timeTarget, Type = @type where ID = @id;";
+                return Execute(db, sql, new SQLiteParameter("@id", chart.Id), new SQLiteParameter("@title", chart.Title),
+                    new SQLiteParameter("@name", chart.Name), new SQLiteParameter("@month", chart.Month), new SQLiteParameter("@year", chart.Year),
+                    new SQLiteParameter("@wordTarget", chart.WordTarget), new SQLiteParameter("@timeTarget", chart.TimeTarget),
+                    new SQLiteParameter("@uniqueId", chart.UniqueId), new SQLiteParameter("@type", chart.Type)) > 0;
+            }
+        }
+
+        public static bool ChartDeleted(int id)
+        {
+            return Execute("update Charts set Status = 0 where ID = @id;", id, null);
+        }
+
         internal static int Execute(SQLiteConnection db, string sql, params SQLiteParameter[] parameters)
         {
             using (var cmd = new SQLiteCommand(sql, db))

@@ -6,15 +6,11 @@
 using AtomicBiz.View_Models;
 using AtomicService.Implementation;
 using AtomicService.Interface;
-using Core.Common;
 using DevExpress.XtraBars.Ribbon;
-using DevExpress.XtraEditors;
 using DevExpress.XtraRichEdit;
 using DevExpress.XtraTab;
 using Scribbler.Code.Documents;
-using System;
 using System.Drawing;
-using System.IO;
 using System.Windows.Forms;
 
 namespace Scribbler.Code
@@ -42,8 +38,6 @@ namespace Scribbler.Code
 			set => RichEdit.ActiveViewType = value ? RichEditViewType.PrintLayout : RichEditViewType.Simple;
 		}
 
-		private DocumentFormat Format => Path.GetExtension(FileName) == AtomicConst.FileTxt ? DocumentFormat.PlainText : DocumentFormat.Rtf;
-
 		public void CreateNewPage(XtraTabControl tabControl, RibbonControl ribbon, TreeItemViewModel item, ISettingsService settingsService)
 		{
 			PageItemDetails = item;
@@ -61,21 +55,9 @@ namespace Scribbler.Code
 			tabControl.TabPages.Add(TabPage);
 		}
 
-		/// <summary>
-		/// Loads the item's file; one that cannot be read gives a message and stays read only, so
-		/// that it is not saved over.
-		/// </summary>
 		public void Init()
 		{
-			try
-			{
-				RichEdit.LoadDocument(FileName, Format);
-			}
-			catch (Doc97Exception ex)
-			{
-				RichEdit.ReadOnly = true;
-				XtraMessageBox.Show(ex.Message, AtomicConst.NewAtomicName, MessageBoxButtons.OK, MessageBoxIcon.Exclamation);
-			}
+			RichEdit.LoadItemFile(FileName);
 			SetAutoCorrectList();
 		}
 
@@ -95,16 +77,7 @@ namespace Scribbler.Code
 
 		public bool DoFileSave()
 		{
-			try
-			{
-				RichEdit.SaveDocument(FileName, Format);
-				return true;
-			}
-			catch (Exception ex)
-			{
-				Logger.LogException(ex);
-				return false;
-			}
+			return RichEdit.SaveItemFile(FileName);
 		}
 
 		public void SetAutoCorrectList()

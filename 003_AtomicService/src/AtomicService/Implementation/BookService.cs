@@ -1,6 +1,5 @@
 using System;
 using System.Collections.Generic;
-using System.Data.SQLite;
 using System.Diagnostics;
 using System.Globalization;
 using System.IO;
@@ -730,35 +729,14 @@ namespace AtomicService.Implementation
             try
             {
                 var documents = GetTotalWordCount(scenesList, backupText);
-                SetWordCounts(DateTime.Today, documents, GetTotalWordCount(fragmentsList, backupText));
+                var fragments = GetTotalWordCount(fragmentsList, backupText);
+                Update.WorkStats(DateTime.Today.Ticks, documents.WordCount, documents.CharacterCount, fragments.WordCount, fragments.CharacterCount);
                 return UpdateAtomicFile(documents.WordCount, bookName);
             }
             catch (Exception ex)
             {
                 Logger.LogException(ex);
                 return false;
-            }
-        }
-
-        private static void SetWordCounts(DateTime day, InformationModel documents, InformationModel fragments)
-        {
-            using (var db = new SQLiteConnection(AtomicDb.Action.ConnectionString))
-            {
-                db.Open();
-                var sql = Get.IdForWordCountDate(day.Ticks, db) == 0
-                    ? @"insert into WorkStats (WorkDate, DocumentWordCount, DocumentCharacterCount, FragmentsWordCount, FragmentsCharacterCount)
-                        values (@date, @documentWords, @documentCharacters, @fragmentsWords, @fragmentsCharacters);"
-                    : @"update WorkStats set DocumentWordCount = @documentWords, DocumentCharacterCount = @documentCharacters,
-                        FragmentsWordCount = @fragmentsWords, FragmentsCharacterCount = @fragmentsCharacters where WorkDate = @date;";
-                using (var cmd = new SQLiteCommand(sql, db))
-                {
-                    cmd.Parameters.AddWithValue("@date", day.Ticks);
-                    cmd.Parameters.AddWithValue("@documentWords", documents.WordCount);
-                    cmd.Parameters.AddWithValue("@documentCharacters", documents.CharacterCount);
-                    cmd.Parameters.AddWithValue("@fragmentsWords", fragments.WordCount);
-                    cmd.Parameters.AddWithValue("@fragmentsCharacters", fragments.CharacterCount);
-                    cmd.ExecuteNonQuery();
-                }
             }
         }
 
@@ -784,8 +762,7 @@ namespace AtomicService.Implementation
             for (var day = 30; day > 0; day--)
             {
                 words += random.Next(200, 2000);
-                SetWordCounts(DateTime.Today.AddDays(-day), new InformationModel { WordCount = words, CharacterCount = words * 5 },
-                    new InformationModel { WordCount = words / 10, CharacterCount = words / 2 });
+                Update.WorkStats(DateTime.Today.AddDays(-day).Ticks, words, words * 5, words / 10, words / 2);
             }
         }
 
@@ -811,8 +788,7 @@ namespace AtomicService.Implementation
             if (Get.ChartForCurrentMonth() == null)
             {
                 var now = DateTime.Now;
-                SaveChart(@"insert into Charts (Title, Name, Month, Year, WordTarget, TimeTarget, UniqueId, Type, Status)
-                    values (@title, @name, @month, @year, @wordTarget, @timeTarget, @uniqueId, @type, 1);", new ChartViewModel
+                Update.Chart(new ChartDataModel
                 {
                     Title = now.ToString("MMMM yyyy"),
                     Name = Book.GetInstance().AtomicFile?.Name,
@@ -828,7 +804,7 @@ namespace AtomicService.Implementation
 
         public bool UpdateChartDetails(ChartViewModel chart)
         {
-            return SaveChart("update Charts set Title = @title, Name = @name, WordTarget = @wordTarget, TimeTarget = @timeTarget, Type = @type where ID = @id;", chart);
+            return Update.Chart(Mapper.Map<ChartDataModel>(chart));
         }
 
         /// <summary>
@@ -850,30 +826,9 @@ namespace AtomicService.Implementation
         {
             var response = new ChartsApi().DeleteChart(chart);
             if (response.Status == 200)
-                SaveChart("update Charts set Status = 0 where ID = @id;", chart);
+                Update.ChartDeleted(chart.Id);
 
             return response;
-        }
-
-        private static bool SaveChart(string sql, ChartViewModel chart)
-        {
-            using (var db = new SQLiteConnection(AtomicDb.Action.ConnectionString))
-            {
-                db.Open();
-                using (var cmd = new SQLiteCommand(sql, db))
-                {
-                    cmd.Parameters.AddWithValue("@id", chart.Id);
-                    cmd.Parameters.AddWithValue("@title", chart.Title);
-                    cmd.Parameters.AddWithValue("@name", chart.Name);
-                    cmd.Parameters.AddWithValue("@month", chart.Month);
-                    cmd.Parameters.AddWithValue("@year", chart.Year);
-                    cmd.Parameters.AddWithValue("@wordTarget", chart.WordTarget);
-                    cmd.Parameters.AddWithValue("@timeTarget", chart.TimeTarget);
-                    cmd.Parameters.AddWithValue("@uniqueId", chart.UniqueId);
-                    cmd.Parameters.AddWithValue("@type", chart.Type);
-                    return cmd.ExecuteNonQuery() > 0;
-                }
-            }
         }
 
         #endregion

@@ -6,15 +6,10 @@
 using AtomicBiz.View_Models;
 using AtomicService.Implementation;
 using AtomicService.Interface;
-using Core.Common;
 using DevExpress.XtraBars.Docking;
 using DevExpress.XtraBars.Ribbon;
-using DevExpress.XtraEditors;
-using DevExpress.XtraRichEdit;
 using Scribbler.Code.Documents;
-using System;
 using System.Drawing;
-using System.IO;
 using System.Windows.Forms;
 
 namespace Scribbler.Code.Notes
@@ -34,8 +29,6 @@ namespace Scribbler.Code.Notes
         public string FileName { get; private set; }
         public DevExpress.XtraSpellChecker.SpellChecker SpellChecker { get; set; }
 
-        private DocumentFormat Format => Path.GetExtension(FileName) == AtomicConst.FileTxt ? DocumentFormat.PlainText : DocumentFormat.Rtf;
-
         /// <summary>
         /// Docks the note on the right, or as a tab with the given panel, and loads its file; one
         /// that cannot be read gives a message and stays read only, so that it is not saved over.
@@ -53,15 +46,7 @@ namespace Scribbler.Code.Notes
             ResetTitle();
             if (dockTo != null)
                 NoteDockPanel.DockAsTab(dockTo);
-            try
-            {
-                RichEdit.LoadDocument(FileName, Format);
-            }
-            catch (Doc97Exception ex)
-            {
-                RichEdit.ReadOnly = true;
-                XtraMessageBox.Show(ex.Message, AtomicConst.NewAtomicName, MessageBoxButtons.OK, MessageBoxIcon.Exclamation);
-            }
+            RichEdit.LoadItemFile(FileName);
             SetAutoCorrectList();
         }
 
@@ -77,16 +62,7 @@ namespace Scribbler.Code.Notes
 
         public bool DoFileSave()
         {
-            try
-            {
-                RichEdit.SaveDocument(FileName, Format);
-                return true;
-            }
-            catch (Exception ex)
-            {
-                Logger.LogException(ex);
-                return false;
-            }
+            return RichEdit.SaveItemFile(FileName);
         }
 
         public void SetAutoCorrectList()
