@@ -29,7 +29,7 @@ namespace IxteTo.Tests
         private static bool _stop;
 
         // The writer's editor saves the document's text.
-        private static TreeItemViewModel Write(TreeItemViewModel item, string text)
+        internal static TreeItemViewModel Write(TreeItemViewModel item, string text)
         {
             new RichEditDocumentServer { Text = text }.SaveDocument(Service.GetFileName(item), DocumentFormat.Rtf);
             return item;
@@ -98,15 +98,16 @@ namespace IxteTo.Tests
             Assert.Single(Directory.GetFiles(Book.GetInstance().SceneBackupFolder, scene.ID + "_*.rtf"));
         }
 
-        // The charts service's stand-in on a free port, which the programs' setting points at.
-        private static WebServicesStandIn StartWebServices(out string address)
+        // The web services' stand-in on a free port, which the programs' setting points at; the updates
+        // feed serves the updates file given.
+        internal static WebServicesStandIn StartWebServices(out string address, string updates = null)
         {
             var port = new TcpListener(IPAddress.Loopback, 0);
             port.Start();
             address = "http://127.0.0.1:" + ((IPEndPoint)port.LocalEndpoint).Port;
             port.Stop();
             Environment.SetEnvironmentVariable(WebAddress.Setting, address);
-            return new WebServicesStandIn(int.Parse(address.Split(':')[2]), null);
+            return new WebServicesStandIn(int.Parse(address.Split(':')[2]), updates);
         }
 
         // The outside program, a stand-in for xdg-open put first in the PATH, writes down what it opens.
@@ -121,7 +122,7 @@ namespace IxteTo.Tests
             return Path.Combine(folder, "opened.txt");
         }
 
-        private static string Opened()
+        internal static string Opened()
         {
             for (var i = 0; i < 50 && !File.Exists(OpenedFile); i++)
                 Thread.Sleep(100);

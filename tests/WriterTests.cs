@@ -33,10 +33,10 @@ namespace IxteTo.Tests
             TestMapping.Ensure();
         }
 
-        private static readonly BookService Service = new BookService();
+        internal static readonly BookService Service = new BookService();
 
         // A project with a document and two notes, brought up to date; its atomic.scribbler file.
-        private static string NewProject(out TreeItemViewModel document)
+        internal static string NewProject(out TreeItemViewModel document)
         {
             var root = Service.CreateBook(ProjectTests.NewFolder(), "Voyage");
             var file = Path.Combine(Book.GetInstance().BookFolder, AtomicConst.AtomicFolderFile);
@@ -49,7 +49,7 @@ namespace IxteTo.Tests
         }
 
         // The window as Program.Main starts it, with the app settings' autocorrect options and zoom.
-        private static ScribblerForm Start(string file)
+        internal static ScribblerForm Start(string file)
         {
             var settings = new SettingsService().LoadAppSettings();
             WordProcessorHelper.SmartQuotes = settings.SmartQuotes;
@@ -61,17 +61,17 @@ namespace IxteTo.Tests
             return form;
         }
 
-        private static IEnumerable<Control> All(Control control) =>
+        internal static IEnumerable<Control> All(Control control) =>
             control.Controls.Cast<Control>().SelectMany(c => new[] { c }.Concat(All(c)));
 
         private static IEnumerable<TreeListNode> Nodes(IEnumerable<TreeListNode> nodes) =>
             nodes.SelectMany(n => new[] { n }.Concat(Nodes(n.Nodes)));
 
-        private static void Raise(Control control, string method, EventArgs e) =>
+        internal static void Raise(Control control, string method, EventArgs e) =>
             control.GetType().GetMethod(method, BindingFlags.Instance | BindingFlags.NonPublic).Invoke(control, new object[] { e });
 
         // Selects the item in the binder; with open, double-clicks it.
-        private static void Select(Form form, string caption, bool open = true)
+        internal static void Select(Form form, string caption, bool open = true)
         {
             var tree = All(form).OfType<TreeList>().Single();
             tree.FocusedNode = Nodes(tree.Nodes).First(n => ((TreeItemViewModel)tree.GetDataRecordByNode(n)).Caption == caption);
@@ -79,27 +79,27 @@ namespace IxteTo.Tests
                 Raise(tree, "OnDoubleClick", EventArgs.Empty);
         }
 
-        private static string Selected(Form form)
+        internal static string Selected(Form form)
         {
             var tree = All(form).OfType<TreeList>().Single();
             return ((TreeItemViewModel)tree.GetDataRecordByNode(tree.FocusedNode)).Caption;
         }
 
-        private static void Click(Form form, string caption) =>
+        internal static void Click(Form form, string caption) =>
             All(form).OfType<ToolStrip>().SelectMany(s => s.Items.Cast<ToolStripItem>()).First(i => i.Text == caption).PerformClick();
 
         // Types a character at a time, as the keyboard does.
-        private static void Type(Control editor, string text)
+        internal static void Type(Control editor, string text)
         {
             foreach (var c in text)
                 Raise(editor, "OnKeyPress", new KeyPressEventArgs(c));
         }
 
-        private static XtraTabControl Tabs(Form form) => All(form).OfType<XtraTabControl>().Single();
+        internal static XtraTabControl Tabs(Form form) => All(form).OfType<XtraTabControl>().Single();
 
-        private static CustomRichEdit Editor(Control parent) => All(parent).OfType<CustomRichEdit>().Single();
+        internal static CustomRichEdit Editor(Control parent) => All(parent).OfType<CustomRichEdit>().Single();
 
-        private static DockPanel Note(Form form, string caption) => All(form).OfType<DockPanel>().SingleOrDefault(p => p.Text == caption);
+        internal static DockPanel Note(Form form, string caption) => All(form).OfType<DockPanel>().SingleOrDefault(p => p.Text == caption);
 
         private static string[] Recent(Form form) => All(form).OfType<RecentItem>().Select(r => All(r).OfType<HyperlinkLabelControl>().Single().Text).ToArray();
 
