@@ -5,13 +5,15 @@ using AtomicBiz;
 using AtomicBiz.View_Models;
 using AtomicService.Implementation;
 using AtomicService.Interface;
-using AtomicService.Packages;
 using Core.Common;
+using DevExpress.XtraRichEdit;
+using Scribbler.Code.Interfaces;
 using Xunit;
 
 namespace IxteTo.Tests
 {
-    // Part 003: the book service over projects made in temporary folders, and the settings service.
+    // Part 003: the book service's rules that the programs' tests do not reach, over projects made in
+    // temporary folders.
     public class BookServiceTests
     {
         static BookServiceTests()
@@ -24,7 +26,7 @@ namespace IxteTo.Tests
         private static string ScribblerFile => Path.Combine(Book.GetInstance().BookFolder, AtomicConst.AtomicFolderFile);
 
         // A new project, brought up to date and opened as the writer opens it; its root item.
-        internal static TreeItemViewModel NewProject()
+        private static TreeItemViewModel NewProject()
         {
             var root = Service.CreateBook(ProjectTests.NewFolder(), "Voyage");
             Assert.Equal(VersionStatus.MajorVersionUpdated, Service.DoBookVersionCheckAndUpdate(ScribblerFile));
@@ -32,91 +34,89 @@ namespace IxteTo.Tests
             return root;
         }
 
-        [Fact]
-        public void EachKindOfItemIsCreatedAndFoundInTheProjectTrees()
+        // The writer's editor saves the document's text.
+        internal static TreeItemViewModel Write(TreeItemViewModel item, string text)
         {
-            var root = NewProject();
-            var data = Service.GetProjectData();
-            int fragments = data.FragmentsTree.Single().ID, research = data.ResearchTree.Single().ID;
-            var sources = ProjectTests.NewFolder();
-            File.WriteAllText(Path.Combine(sources, "map.png"), "png");
-            File.WriteAllText(Path.Combine(sources, "log.txt"), "Calm sea.");
-
-            var folder = Service.CreateFolder(ItemSection.Book, "Chapter", root.ID, 0);
-            var created = new[]
-            {
-                folder,
-                Service.CreateDocument(ItemSection.Book, "Departure", folder.ID, 0),
-                Service.ImportDocument(ItemSection.Book, Path.Combine(sources, "log.txt"), folder.ID),
-                Service.CreateNote(ItemSection.Fragments, "Idea", fragments, 0),
-                Service.AddFile(ItemSection.Research, research, 0, Path.Combine(sources, "map.png")),
-                Service.AddBookMark(ItemSection.Research, "Tides", research, 1, "https://tides.example/"),
-            };
-            Assert.Null(Service.ImportDocument(ItemSection.Book, Path.Combine(sources, "map.png"), folder.ID));
-
-            data = Service.GetProjectData();
-            Assert.Equal("Voyage", data.BookName);
-            var found = created.Select(c => data.ContentTree.Concat(data.FragmentsTree).Concat(data.ResearchTree).Single(i => i.ID == c.ID)).ToList();
-            Assert.Equal(new[] { "Chapter", "Departure", "log", "Idea", "map", "Tides" }, found.Select(i => i.Caption));
-            Assert.Equal(new[] { ItemType.Folder, ItemType.Scene, ItemType.Scene, ItemType.Note, ItemType.File, ItemType.BookmarkExt }, found.Select(i => i.ItemType).ToArray());
-            Assert.Equal(created.Select(c => (c.ItemSection, c.ParentId, c.TreePosition)), found.Select(i => (i.ItemSection, i.ParentId, i.TreePosition)));
-            Assert.Equal(1, found[2].TreePosition);
-            Assert.Equal(".png", found[4].FileExtension);
-
-            Assert.Equal(new[] { string.Empty, "Calm sea.", "png" }, new[] { found[1], found[2], found[4] }.Select(i => File.ReadAllText(Service.GetFileName(i))));
-            Assert.EndsWith(".txt", Service.GetFileName(found[2]));
-            Assert.Equal("https://tides.example/", Service.GetBookmark(found[5].ID));
+            new RichEditDocumentServer { Text = text }.SaveDocument(Service.GetFileName(item), DocumentFormat.Rtf);
+            return item;
         }
 
         [Fact]
-        public void ItemsAreRenamedOrderedMarkedOpenedMovedAndTrashed()
+        public void OnlyTextAndRtfDocumentsAreImported()
+        {
+            var root = NewProject();
+            var png = Path.Combine(ProjectTests.NewFolder(), "map.png");
+            File.WriteAllText(png, "png");
+            Assert.Null(Service.ImportDocument(ItemSection.Book, png, root.ID));
+            Assert.Equal(new[] { root.ID }, Service.GetAllItems(ItemSection.Book).Select(i => i.ID));
+        }
+
+        [Fact]
+        public void AFolderMovedToAnotherSectionOrDeletedTakesTheItemsUnderIt()
         {
             var root = NewProject();
             var chapter = Service.CreateFolder(ItemSection.Book, "Chapter", root.ID, 0);
             var scene = Service.CreateDocument(ItemSection.Book, "Scene", chapter.ID, 0);
-            var other = Service.CreateDocument(ItemSection.Book, "Other", root.ID, 1);
-            var link = Service.AddBookMark(ItemSection.Book, "Link", root.ID, 2, "https://a.example/");
 
-            Assert.True(Service.RenameItem(scene.ID, "Arrival"));
-            Assert.True(Service.ChangeBookmarkUrl(link.ID, "https://b.example/"));
-            Assert.True(Service.ChangeParent(other.ID, chapter.ID, ItemSection.Book));
-            Assert.True(Service.AddCategoryToItem(other.ID, AtomicConst.CopyCat));
             var content = Service.GetProjectData().ContentTree;
-            content.Single(i => i.ID == other.ID).TreePosition = 0;
-            content.Single(i => i.ID == scene.ID).TreePosition = 1;
-            content.Single(i => i.ID == chapter.ID).TreeOpen = false;
-            Service.UpdateDisplayTreeData(content, ItemSection.Book);
-
-            content = Service.GetProjectData().ContentTree;
-            var chapterItem = content.Single(i => i.ID == chapter.ID);
-            Assert.Equal(new[] { "Other", "Arrival" }, Service.GetChildItems(chapterItem, content).Select(i => i.Caption));
-            Assert.False(chapterItem.TreeOpen);
-            Assert.True(content.Single(i => i.ID == other.ID).IsCopy());
-            Assert.Equal("https://b.example/", Service.GetBookmark(link.ID));
-
-            var recent = new List<TreeItemViewModel>();
-            foreach (var opened in new[] { scene, other, scene })
-            {
-                Service.UpdateRecentlyOpened(recent, opened, AtomicAction.Open);
-            }
-            Assert.Equal(new[] { "Arrival", "Other" }, Service.GetProjectData().RecentTree.Select(i => i.Caption));
-            Service.UpdateRecentlyOpened(recent, scene, AtomicAction.Delete);
-            Assert.Equal(new[] { other.ID }, Service.GetProjectData().RecentTree.Select(i => i.ID));
-
-            // The chapter goes to the research section with the items under it.
             var research = Service.GetAllItems(ItemSection.Research);
             var researchRoot = research.Single().ID;
             Assert.True(Service.MoveToNewSection(chapter.ID, researchRoot, content, research, ItemSection.Research));
+            Assert.Equal(new[] { root.ID }, content.Select(i => i.ID));
             var data = Service.GetProjectData();
-            Assert.Equal(new[] { root.ID, link.ID }, data.ContentTree.Select(i => i.ID).OrderBy(id => id));
-            Assert.Equal(research.Select(i => (i.ID, i.ParentId, i.ItemSection)).OrderBy(i => i.ID), data.ResearchTree.Select(i => (i.ID, i.ParentId, i.ItemSection)).OrderBy(i => i.ID));
-            Assert.Equal(researchRoot, data.ResearchTree.Single(i => i.ID == chapter.ID).ParentId);
-            Assert.Equal(4, research.Count);
+            Assert.Equal(new[] { root.ID }, data.ContentTree.Select(i => i.ID));
+            Assert.Equal(new[] { (chapter.ID, researchRoot), (scene.ID, chapter.ID) }, data.ResearchTree.Where(i => i.ID != researchRoot).Select(i => (i.ID, i.ParentId)).OrderBy(i => i.ID));
 
             Assert.True(Service.DeleteItem(research.Single(i => i.ID == chapter.ID), research));
             Assert.Equal(new[] { researchRoot }, research.Select(i => i.ID));
             Assert.Equal(new[] { researchRoot }, Service.GetProjectData().ResearchTree.Select(i => i.ID));
-            Assert.Equal(new[] { "Arrival", "Chapter", "Other" }, Service.GetTrashedItems().Select(i => i.Caption).OrderBy(c => c));
+            Assert.Equal(new[] { "Chapter", "Scene" }, Service.GetTrashedItems().Select(i => i.Caption).OrderBy(c => c));
+        }
+
+        // The writer searches every section and does not stop; the search can also keep to the
+        // documents and stop when asked.
+        [Fact]
+        public void SearchFindsEachHitIgnoringCaseKeepsToTheDocumentsWhenAskedAndStops()
+        {
+            var root = NewProject();
+            var scene = Write(Service.CreateDocument(ItemSection.Book, "Harbour", root.ID, 0), "Calm water.\nThe boats came in; the Boats left.");
+            Write(Service.CreateNote(ItemSection.Fragments, "Idea", Service.GetAllItems(ItemSection.Fragments).Single().ID, 0), "More boats.");
+
+            var view = new ProgressView();
+            var stop = false;
+            Service.PerformSearch("boats", true, view, ref stop);
+            Assert.Equal(new[] { (1, 4), (1, 23) }, view.Results.Select(r => (r.ParagraphId, r.StartInParagraph)));
+            Assert.All(view.Results, r => Assert.Equal(scene.ID, r.TreeItem.ID));
+
+            view = new ProgressView { Stop = true };
+            Service.PerformSearch("boats", false, view, ref view.Stopped);
+            Assert.Equal(2, view.Results.Count);
+        }
+
+        private class ProgressView : IProgressView
+        {
+            public readonly List<SearchItemViewModel> Results = new List<SearchItemViewModel>();
+            public bool Stop;
+            public bool Stopped;
+
+            public void SearchProgress() => Stopped = Stop;
+            public void SearchResult(SearchItemViewModel result) => Results.Add(result);
+        }
+
+        [Fact]
+        public void AnImportedTextDocumentIsExportedAndASaveAsThatCannotBeWrittenFails()
+        {
+            var root = NewProject();
+            var text = Path.Combine(ProjectTests.NewFolder(), "second.txt");
+            File.WriteAllText(text, "Second {part}.");
+            var imported = Service.ImportDocument(ItemSection.Book, text, root.ID);
+
+            var export = Path.Combine(ProjectTests.NewFolder(), "Book.rtf");
+            Assert.True(Service.SingleDocumentExport(export, new[] { root, imported }));
+            var server = new RichEditDocumentServer();
+            server.LoadDocument(export, DocumentFormat.Rtf);
+            Assert.Equal("Second {part}.", server.Text);
+            Assert.False(Service.SaveAs(Path.Combine(export, "none", "Second.txt"), imported));
         }
 
         [Fact]
@@ -145,67 +145,6 @@ namespace IxteTo.Tests
             Assert.Equal(VersionStatus.MajorVersionUpdateFailed, Service.DoBookVersionCheckAndUpdate(ScribblerFile));
             Assert.Equal(1, Service.GetDbBookVersion());
             Assert.Equal(0, AtomicDb.Get.RootItemIdForSection(ItemSection.Research));
-        }
-
-        [Fact]
-        public void OpenProjectIsLockedForAnotherProcessAndTheOtherWay()
-        {
-            NewProject();
-            var lockFile = Path.Combine(Book.GetInstance().BookFolder, LockFile.FileName);
-            using (var other = ProjectTests.OtherProcessLocks(lockFile))
-            {
-                Assert.Equal("locked", other.StandardOutput.ReadLine());
-            }
-
-            Service.DeleteLockFile();
-            File.WriteAllText(lockFile, string.Empty);
-            using (var other = ProjectTests.OtherProcessLocks(lockFile))
-            {
-                Assert.Equal("free", other.StandardOutput.ReadLine());
-                Assert.True(Service.IsBookLocked(ScribblerFile, true));
-                other.StandardInput.Close();
-                other.WaitForExit();
-            }
-            Assert.False(Service.IsBookLocked(Book.GetInstance().BookFolder));
-        }
-
-        [Fact]
-        public void ProjectIsNotCreatedInsideAnotherOrInAMissingFolder()
-        {
-            var folder = ProjectTests.NewFolder();
-            Assert.True(Service.CanCreateBook(folder, out _));
-            Service.CreateBook(folder, "Outer");
-            Assert.True(Service.BookExists(Book.GetInstance().BookFolder));
-            Assert.False(Service.CanCreateBook(Path.Combine(Book.GetInstance().BookFolder, "Documents"), out var message));
-            Assert.NotEmpty(message);
-            Assert.False(Service.CanCreateBook(Path.Combine(folder, "none"), out message));
-            Assert.NotEmpty(message);
-        }
-
-        [Fact]
-        public void RecentProjectsAreListedAndOneRemoved()
-        {
-            var folder = ProjectTests.NewFolder();
-            Service.CreateBook(folder, "First");
-            Service.CreateBook(folder, "Second");
-            var books = Service.GetRecentBooks();
-            Assert.Equal(new[] { "Second", "First" }, books.Take(2).Select(b => b.Name));
-            Service.RemoveBookFromRecent(books[0]);
-            Assert.Equal("First", Service.GetRecentBooks().First().Name);
-        }
-
-        [Fact]
-        public void SettingsAreRestoredFromTheirBakCopy()
-        {
-            NewProject();
-            var settings = new SettingsService();
-            settings.SaveAppSettings(new AppSettings { Skin = "Blue" });
-            settings.SaveProjectSettings(new ProjectSettings { ActiveItemId = 7 });
-            File.WriteAllText(GeneralHelper.GetOsFolder(OsFolders.AppDataAs) + AtomicConst.SettingsFile, string.Empty);
-            File.WriteAllText(Path.Combine(Book.GetInstance().DatabaseFolder, AtomicConst.SettingsFile), string.Empty);
-
-            Assert.Equal("Blue", settings.LoadAppSettings().Skin);
-            Assert.Equal(7, settings.LoadProjectSettings().ActiveItemId);
         }
     }
 }

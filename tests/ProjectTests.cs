@@ -94,7 +94,7 @@ namespace IxteTo.Tests
         }
 
         [Fact]
-        public void RecentBooksListIsUpdatedLoadedRewrittenAndPruned()
+        public void RecentBooksListHasOneEntryForTwoSpellingsOfAPathAndNoneForAGoneProject()
         {
             var folder = NewFolder();
             var first = new Book();
@@ -105,20 +105,13 @@ namespace IxteTo.Tests
 
             RecentBooksList.UpdateRecentBooksList(firstFile.ToUpperInvariant());
             RecentBooksList.UpdateRecentBooksList(firstFile);
-            var books = RecentBooksList.LoadRecentBooks();
             // The path keeps its case, and two spellings of it make one entry.
-            Assert.Equal(new[] { "First Book", "Second Book" }, books.Take(2).Select(b => b.Name));
-            Assert.Single(books, b => b.Name == "First Book");
+            Assert.Equal(firstFile, File.ReadAllLines(GeneralHelper.GetOsFolder(OsFolders.AppDataAs) + AtomicConst.RecentBooksList)[0]);
+            Assert.Equal(new[] { "First Book", "Second Book" }, RecentBooksList.LoadRecentBooks().Take(2).Select(b => b.Name));
+            Assert.Single(RecentBooksList.LoadRecentBooks(), b => b.Name == "First Book");
 
-            RecentBooksList.RemoveRecentBook(books[0]);
-            Assert.Equal("Second Book", RecentBooksList.LoadRecentBooks().First().Name);
-
-            RecentBooksList.UpdateRecentBooksList(firstFile);
             Directory.Delete(second.BookFolder, true);
-            RecentBooksList.RewriteRecentBooksList();
-            var list = File.ReadAllLines(GeneralHelper.GetOsFolder(OsFolders.AppDataAs) + AtomicConst.RecentBooksList);
-            Assert.Equal(firstFile, list[0]);
-            Assert.DoesNotContain(list, line => line.Contains("Second Book"));
+            Assert.All(RecentBooksList.LoadRecentBooks(), b => Assert.True(b.Exists, b.Folder));
         }
 
         [Fact]
@@ -168,7 +161,7 @@ namespace IxteTo.Tests
         }
 
         [Fact]
-        public void LockFileIsSeenByAnotherProcessAndFreed()
+        public void TheProjectsLockIsSeenByAnotherProcessAndALeftOverLockFileIsCleared()
         {
             var folder = NewFolder();
             var lockFile = Path.Combine(folder, LockFile.FileName);
@@ -179,19 +172,9 @@ namespace IxteTo.Tests
                 Assert.Equal("locked", process.StandardOutput.ReadLine());
             }
             LockFile.DeleteLockFile();
-            Assert.False(File.Exists(lockFile));
-            Assert.False(LockFile.IsProjectLocked(folder));
 
-            File.WriteAllText(lockFile, string.Empty);
-            using (var process = OtherProcessLocks(lockFile))
-            {
-                Assert.Equal("free", process.StandardOutput.ReadLine());
-                Assert.True(LockFile.IsProjectLocked(folder));
-                Assert.True(File.Exists(lockFile));
-                process.StandardInput.Close();
-                process.WaitForExit();
-            }
             // A lock file that nobody holds is left over from a crash: it is cleared.
+            File.WriteAllText(lockFile, string.Empty);
             Assert.False(LockFile.IsProjectLocked(folder));
             Assert.False(File.Exists(lockFile));
         }
@@ -238,16 +221,15 @@ namespace IxteTo.Tests
             Assert.Equal(new[] { "d2", string.Empty }, Get.ChartsForProject().Select(c => c.DeleteId));
         }
 
+        // The writer shows the documents' counts; the fragments' and both together are counted the
+        // same way.
         [Fact]
-        public void DailyStatsCountTheWordsOfTheDayAgainstTheDayBefore()
+        public void DailyStatsCountTheFragmentsAndBothAgainstTheDayBeforeAndNeverBelowNothing()
         {
             var before = new DailyStatsViewModel { DocWordCount = 1000, FragmentsWordCount = 300 };
             var day = new DailyStatsViewModel { DocWordCount = 1250, FragmentsWordCount = 200, PreviousDay = before };
             try
             {
-                DailyStatsViewModel.Type = StatsType.Document;
-                Assert.Equal(250, day.WordCountInt);
-                Assert.Equal(1000, before.WordCountInt);
                 DailyStatsViewModel.Type = StatsType.Fragments;
                 Assert.Equal(0, day.WordCountInt);
                 DailyStatsViewModel.Type = StatsType.All;

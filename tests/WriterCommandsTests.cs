@@ -3,15 +3,18 @@ using System.Collections.Generic;
 using System.IO;
 using System.IO.Compression;
 using System.Linq;
+using System.Net;
+using System.Net.Sockets;
 using System.Reflection;
-using System.Runtime.CompilerServices;
 using System.Threading;
 using System.Windows.Forms;
+using Atomic.Api;
 using AtomicBiz;
 using AtomicService.Implementation;
 using Core.Common;
 using DevExpress.XtraRichEdit;
 using DevExpress.XtraTreeList;
+using WebServices;
 using Xunit;
 using Timer = System.Windows.Forms.Timer;
 
@@ -24,11 +27,42 @@ namespace IxteTo.Tests
         static WriterCommandsTests()
         {
             TestMapping.Ensure();
-            // Puts the stand-in for xdg-open first in the PATH.
-            RuntimeHelpers.RunClassConstructor(typeof(BookServiceMoreTests).TypeHandle);
         }
 
         private static readonly BookService Service = WriterTests.Service;
+
+        // The web services' stand-in on a free port, which the programs' setting points at; the updates
+        // feed serves the updates file given.
+        private static WebServicesStandIn StartWebServices(out string address, string updates = null)
+        {
+            var port = new TcpListener(IPAddress.Loopback, 0);
+            port.Start();
+            address = "http://127.0.0.1:" + ((IPEndPoint)port.LocalEndpoint).Port;
+            port.Stop();
+            Environment.SetEnvironmentVariable(WebAddress.Setting, address);
+            return new WebServicesStandIn(int.Parse(address.Split(':')[2]), updates);
+        }
+
+        // The outside program, a stand-in for xdg-open put first in the PATH, writes down what it opens.
+        private static readonly string OpenedFile = FakeOpener();
+
+        private static string FakeOpener()
+        {
+            var folder = ProjectTests.NewFolder();
+            File.WriteAllText(Path.Combine(folder, "xdg-open"), $"#!/bin/sh\necho \"$1\" > \"{folder}/opened.txt\"\n");
+            System.Diagnostics.Process.Start("chmod", $"+x \"{folder}/xdg-open\"").WaitForExit();
+            Environment.SetEnvironmentVariable("PATH", folder + ":" + Environment.GetEnvironmentVariable("PATH"));
+            return Path.Combine(folder, "opened.txt");
+        }
+
+        private static string Opened()
+        {
+            for (var i = 0; i < 50 && !File.Exists(OpenedFile); i++)
+                Thread.Sleep(100);
+            var opened = File.ReadAllText(OpenedFile).Trim();
+            File.Delete(OpenedFile);
+            return opened;
+        }
 
         // Clicks an item of the binder's menu: Menu(form, "Add", "Folder...").
         private static void Menu(Form form, params string[] path)
@@ -186,8 +220,8 @@ namespace IxteTo.Tests
         public void TextFoundInTheProjectIsListedAndOpensSelected()
         {
             var file = WriterTests.NewProject(out var departure);
-            BookServiceMoreTests.Write(departure, "Calm water.\nThe boats came in.");
-            BookServiceMoreTests.Write(Service.GetAllItems(ItemSection.Fragments).Single(i => i.Caption == "Idea"), "More boats.");
+            BookServiceTests.Write(departure, "Calm water.\nThe boats came in.");
+            BookServiceTests.Write(Service.GetAllItems(ItemSection.Fragments).Single(i => i.Caption == "Idea"), "More boats.");
             var form = WriterTests.Start(file);
             Assert.Empty(Run(() => WriterTests.Click(form, "Find"), "boats"));
             var results = WriterTests.All(form).OfType<ListBox>().Single();
@@ -223,13 +257,16 @@ namespace IxteTo.Tests
         public void WordCountsAreShownAndWrittenToTheProjectAlsoOnClosing()
         {
             var file = WriterTests.NewProject(out var departure);
+            // Yesterday one word was counted: today's are written against it.
+            AtomicDb.Update.WorkStats(DateTime.Today.AddDays(-1).Ticks, 1, 5, 0, 0);
             var form = WriterTests.Start(file);
             WriterTests.Select(form, "Departure");
             var editor = WriterTests.Editor(WriterTests.Tabs(form).SelectedTab);
             WriterTests.Type(editor, "one two three");
             var message = Run(() => WriterTests.Click(form, "Word Count")).Single();
             Assert.StartsWith("The manuscript: 3 words, 13 characters.\n\n", message);
-            Assert.EndsWith(": 3 written, 3 in all", message);
+            Assert.Contains(": 2 written, 3 in all\n", message);
+            Assert.EndsWith(": 1 written, 1 in all", message);
             Assert.Equal("3", WordCount(file));
 
             WriterTests.Type(editor, " four");
@@ -242,7 +279,7 @@ namespace IxteTo.Tests
         public void ChartsAreEditedOpenedOnlineAndDeleted()
         {
             var file = WriterTests.NewProject(out _);
-            using (BookServiceMoreTests.StartWebServices(out var address))
+            using (StartWebServices(out var address))
             {
                 var form = WriterTests.Start(file);
                 // This month's chart is made and offered first.
@@ -251,7 +288,7 @@ namespace IxteTo.Tests
                 Assert.Equal(("Spring push", 30000), (chart.Title, chart.WordTarget));
 
                 Assert.Empty(Run(() => WriterTests.Click(form, "Charts"), "Spring push", "Open Online"));
-                Assert.Equal(address + "/Writer/Charts/?chart=" + chart.UniqueId, BookServiceMoreTests.Opened());
+                Assert.Equal(address + "/Writer/Charts/?chart=" + chart.UniqueId, Opened());
                 Assert.Equal(new[] { "Chart deleted." }, Run(() => WriterTests.Click(form, "Charts"), "Spring push", "Delete"));
                 Assert.False(Service.ActiveChartsExist());
                 form.Close();
@@ -263,9 +300,12 @@ namespace IxteTo.Tests
         {
             var file = WriterTests.NewProject(out _);
             // An address where nothing answers.
-            BookServiceMoreTests.StartWebServices(out _).Dispose();
+            StartWebServices(out _).Dispose();
             var form = WriterTests.Start(file);
             Assert.NotEmpty(Run(() => WriterTests.Click(form, "Charts"), null, "Open Online").Single());
+            // Nor deleted: it stays.
+            Assert.NotEmpty(Run(() => WriterTests.Click(form, "Charts"), null, "Delete").Single());
+            Assert.True(Service.ActiveChartsExist());
             form.Close();
         }
 
@@ -303,7 +343,7 @@ namespace IxteTo.Tests
         public void DocumentsAreExportedAsOneAndADocumentIsSavedAsAFile()
         {
             var file = WriterTests.NewProject(out var departure);
-            BookServiceMoreTests.Write(Service.CreateDocument(ItemSection.Book, "Return", departure.ParentId, 1), "Home again.");
+            BookServiceTests.Write(Service.CreateDocument(ItemSection.Book, "Return", departure.ParentId, 1), "Home again.");
             var folder = ProjectTests.NewFolder();
             var form = WriterTests.Start(file);
             WriterTests.Select(form, "Departure");
@@ -331,9 +371,9 @@ namespace IxteTo.Tests
             Service.AddBookMark(ItemSection.Research, "Tides", research, 1, "https://tides.example/?a=1&b=2");
             var form = WriterTests.Start(file);
             WriterTests.Select(form, "map");
-            Assert.Equal("png", File.ReadAllText(BookServiceMoreTests.Opened()));
+            Assert.Equal("png", File.ReadAllText(Opened()));
             WriterTests.Select(form, "Tides");
-            Assert.Equal("https://tides.example/?a=1&b=2", BookServiceMoreTests.Opened());
+            Assert.Equal("https://tides.example/?a=1&b=2", Opened());
             Assert.Equal(new[] { "Start Page" }, WriterTests.Tabs(form).TabPages.Cast<TabPage>().Select(p => p.Text));
             form.Close();
         }
@@ -345,7 +385,7 @@ namespace IxteTo.Tests
             // Versions compare by number: 8.10 comes after 8.8.
             File.WriteAllText(updates, "{\"Version\":\"8.10\",\"Description\":\"Faster find.\"}");
             var file = WriterTests.NewProject(out _);
-            using (BookServiceMoreTests.StartWebServices(out _, updates))
+            using (StartWebServices(out _, updates))
             {
                 ChangeSettings(s => s.LastUpdatedDate = DateTime.Now.AddDays(-6).ToShortDateString());
                 Form form = null;
