@@ -135,6 +135,7 @@ namespace IxteTo.Tests
 
             var loaded = new IxteToProProjectsList();
             loaded.LoadProjects();
+            loaded.GetProject("Sequel");
             Assert.Equal(new[] { "First Novel", "Sequel" }, loaded.Projects.ConvertAll(p => p.Name));
 
             var found = new IxteToProProjectsList().GetProject("Sequel");

@@ -53,18 +53,22 @@ namespace IxteTo.Tests
             return file;
         }
 
-        // Finds the writer program started beside the manager with the project, and ends it.
+        // Finds the writer program started beside the manager with the project, and ends it. It is
+        // looked for a few seconds, as a process started just now may not show its command line yet.
         private static bool WriterClosed(AtomicFile project)
         {
-            foreach (var process in Directory.GetDirectories("/proc"))
+            for (var tries = 0; tries < 50; tries++, System.Threading.Thread.Sleep(100))
             {
-                string[] args;
-                try { args = File.ReadAllText(process + "/cmdline").Split('\0'); }
-                catch (IOException) { continue; }
-                if (args.Contains(GeneralHelper.GetExeFolder() + AtomicConst.ScribblerExe) && args.Contains(project.ScribblerFileName))
+                foreach (var process in Directory.GetDirectories("/proc"))
                 {
-                    Process.GetProcessById(int.Parse(Path.GetFileName(process))).Kill();
-                    return true;
+                    string[] args;
+                    try { args = File.ReadAllText(process + "/cmdline").Split('\0'); }
+                    catch (IOException) { continue; }
+                    if (args.Contains(GeneralHelper.GetExeFolder() + AtomicConst.ScribblerExe) && args.Contains(project.ScribblerFileName))
+                    {
+                        Process.GetProcessById(int.Parse(Path.GetFileName(process))).Kill();
+                        return true;
+                    }
                 }
             }
             return false;

@@ -215,6 +215,10 @@ namespace IxteTo.Tests
             var researchRoot = Get.RootItemIdForSection(ItemSection.Research);
             Assert.Equal(researchRoot, Get.ItemsForTree(ItemSection.Research).Single().ItemId);
             Assert.Equal(bookRoot, Get.ItemsForTree(ItemSection.Book).Single().ItemId);
+            // An item that is its own parent and is read before its section's root goes under that root.
+            Execute("update MetaData set Section = @p0, Status = 1 where ID = @p1", (int)ItemSection.Research, trashed.ItemId);
+            Execute("insert into ResearchTree (ItemId, ParentId) values (@p0, @p0)", trashed.ItemId);
+            Assert.Equal(researchRoot, Get.ItemsForTree(ItemSection.Research).Single(i => i.ItemId == trashed.ItemId).ParentId);
 
             Execute("insert into Charts (Title, Name, Month, Year, WordTarget, UniqueId, DeleteId) values ('A', 'a', 1, 2024, 100, 'u1', null)");
             Execute("insert into Charts (Title, Name, Month, Year, WordTarget, UniqueId, DeleteId) values ('B', 'b', 2, 2024, 100, 'u2', 'd2')");

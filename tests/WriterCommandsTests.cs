@@ -10,6 +10,7 @@ using System.Threading;
 using System.Windows.Forms;
 using Atomic.Api;
 using AtomicBiz;
+using AtomicBiz.View_Models;
 using AtomicService.Implementation;
 using Core.Common;
 using DevExpress.XtraRichEdit;
@@ -175,9 +176,12 @@ namespace IxteTo.Tests
             Service.CreateDocument(ItemSection.Book, "Return", departure.ParentId, 1);
             Service.CreateFolder(ItemSection.Book, "Part One", departure.ParentId, 2);
             Service.CreateDocument(ItemSection.Book, "Draft", departure.ParentId, 3);
+            var plan = Service.GetAllItems(ItemSection.Fragments).Single(i => i.Caption == "Plan");
             var form = WriterTests.Start(file);
             WriterTests.Select(form, "Plan", false);
             Menu(form, "Arrange", "Move Up");
+            // The item moved is the same item at its new place.
+            Assert.Contains(plan, new HashSet<TreeItemViewModel>(Service.GetAllItems(ItemSection.Fragments)));
             WriterTests.Select(form, "Idea", false);
             Menu(form, "Arrange", "Mark as Copy");
             WriterTests.Select(form, "Departure", false);

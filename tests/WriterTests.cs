@@ -224,6 +224,9 @@ namespace IxteTo.Tests
         public void ParagraphDefaultsAreEditedForDocumentsAndForNotesApart()
         {
             var file = NewProject(out _);
+            var app = new SettingsService().LoadAppSettings();
+            (app.LineSpacingNotes, app.LineSpacingAtNotes) = ("Single", 0);
+            new SettingsService().SaveAppSettings(app);
             var form = Start(file);
             var shown = new List<string>();
             foreach (var (item, alignment) in new[] { ("Departure", "Centered"), ("Idea", "Right") })
@@ -234,6 +237,11 @@ namespace IxteTo.Tests
                     var combo = All(dialog).OfType<ComboBoxEdit>().Single(c => c.Name == "comboBoxEdit1");
                     shown.Add(combo.Text);
                     combo.SelectedIndex = combo.Properties.Items.IndexOf(alignment);
+                    // Multiple line spacing starts at 3 where this type has no spacing of its own yet.
+                    var spacing = All(dialog).OfType<ComboBoxEdit>().Single(c => c.Name == "comboBoxEdit2");
+                    if (spacing.Text == "Single")
+                        spacing.SelectedIndex = spacing.Properties.Items.IndexOf("Multiple");
+                    shown.Add(All(dialog).OfType<SpinEdit>().Single(s => s.Name == "spinEdit6").Text);
                     All(dialog).OfType<SimpleButton>().Single(b => b.Text == "OK").PerformClick();
                 });
                 Click(form, "Paragraph");
@@ -241,7 +249,7 @@ namespace IxteTo.Tests
             form.Close();
 
             var settings = new SettingsService().LoadAppSettings();
-            Assert.Equal(new[] { "Left", "Left" }, shown);
+            Assert.Equal(new[] { "Left", "1.08", "Left", "3.0" }, shown);
             Assert.Equal(("Centered", "Right"), (settings.Alignment, settings.AlignmentNotes));
         }
 

@@ -195,7 +195,7 @@ public class Book
         if (itemDetails != null)
         {
             string path = string.Empty;
-            if (itemDetails.ItemType == ItemType.Scene)
+            if (itemDetails.ItemType == ItemType.Scene || itemDetails.ItemType == ItemType.Note)
             {
                 FileType documentType = Get.DocumentType(item);
                 path = this.GetFilename(item, itemDetails.ItemSection, documentType);

@@ -481,7 +481,7 @@ namespace AtomicBiz
                     }
                     else if (StringsHelper.GetSettingsValue(settingLine, 0) == _ParamDefaultFontSize)
                     {
-                        DefaultFontSize = StringsHelper.StrToIntDef(StringsHelper.GetSettingsValue(settingLine, 1), 11);
+                        DefaultFontSize = StringsHelper.GetSettingsValue(settingLine, 1).ToFloatDefault(11.0f);
                     }
                     else if (StringsHelper.GetSettingsValue(settingLine, 0) == _ParamDefaultFontNotes)
                     {
@@ -489,7 +489,7 @@ namespace AtomicBiz
                     }
                     else if (StringsHelper.GetSettingsValue(settingLine, 0) == _ParamDefaultFontSizeNotes)
                     {
-                        DefaultFontSizeNotes = StringsHelper.StrToIntDef(StringsHelper.GetSettingsValue(settingLine, 1), 11);
+                        DefaultFontSizeNotes = StringsHelper.GetSettingsValue(settingLine, 1).ToFloatDefault(10.0f);
                     }
                     else if (StringsHelper.GetSettingsValue(settingLine, 0) == _ParamScribblerSize)
                     {

@@ -526,21 +526,17 @@ namespace AtomicDb
                                 int researchRootId = Get.RootItemIdForSection(ItemSection.Research);
 
                                 var rootItem = items.FirstOrDefault(i => i.ItemType == ItemType.Book);
-                                if(rootItem != null)
+                                if(section == ItemSection.Notes)
                                 {
-                                    if(section == ItemSection.Notes)
-                                    {
-                                        item.ParentId = rootItem != null ? rootItem.ItemId : notesRootId;
-                                    }
-                                    else if (section == ItemSection.Research)
-                                    {
-                                        item.ParentId = rootItem != null ? rootItem.ItemId : researchRootId;
-                                    }
-                                    else
-                                    {
-                                        item.ParentId = rootItem != null ? rootItem.ItemId : novelRootId;
-                                    }
-                                    
+                                    item.ParentId = rootItem != null ? rootItem.ItemId : notesRootId;
+                                }
+                                else if (section == ItemSection.Research)
+                                {
+                                    item.ParentId = rootItem != null ? rootItem.ItemId : researchRootId;
+                                }
+                                else
+                                {
+                                    item.ParentId = rootItem != null ? rootItem.ItemId : novelRootId;
                                 }
 
 

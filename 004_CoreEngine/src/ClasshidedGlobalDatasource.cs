@@ -103,6 +103,8 @@ namespace Core.Engine
                         string sentence = coreDSRow.ParagraphList[j].Fragment;
                         DSList.Add(new DataLite(word,sentence));
                     }
+                    if (coreDSRow.ParagraphList.Count == 0)
+                        DSList.Add(new DataLite(word, coreDSRow.Fragment));
                 }
             }
         }

@@ -940,7 +940,7 @@ namespace Core.Engine
             if (AdverbCounterList.Count() > 0 || PhraseCounterList.Count() > 0 || MonitoredWordList.Count() > 0 ||
                 WordCounterList.Count() > 0 || HomonymCounterList.Count() > 0 || ClicheCounterList.Count() > 0 ||
                 RedundenciesCounterList.Count() > 0 || ProperNounsList.Count() > 0 || AcronymsList.Count() > 0 ||
-                ForeignWordCounter.Count() > 0 || ProfanityCounterList.Count() > 0 || TagCounterList.Count() > 0 ||
+                ForeignWordCounterList.Count() > 0 || ProfanityCounterList.Count() > 0 || TagCounterList.Count() > 0 ||
                 SentenceStarterCounterList.Count() > 0 || SentenceLengths.Count() > 0)
                 return true;
 

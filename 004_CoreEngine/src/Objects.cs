@@ -507,7 +507,7 @@ namespace Core.Engine
                 StringBuilder Result = new StringBuilder();
                 Result.Append(@"{\rtf1\ansi \viewkind4\uc1\pard\cf1\f0\fs24");
                 Result.Append(@"{\colortbl ;\red0\green0\blue0;\red160\green160\blue164;}");
-                Result.Append(this.Sentence.TheSentence);
+                Result.Append(this.Sentence.TheSentence.ToRtf());
                 Result.Append(@" \f1\par }");
 
                 return Result.ToString();
@@ -520,7 +520,7 @@ namespace Core.Engine
             {
                 StringBuilder Result = new StringBuilder();
                 Result.Append(@"{\rtf1\ansi \viewkind4\uc1\pard\li200\ri200\sb200\sa200\cf1\f0\fs24 ");
-                Result.Append(this.Sentence.TheSentence);
+                Result.Append(this.Sentence.TheSentence.ToRtf());
                 Result.Append(@" \f1\par }");
 
                 return Result.ToString();

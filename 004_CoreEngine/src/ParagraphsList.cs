@@ -98,7 +98,7 @@ namespace Core.Engine
         {
             if (this.WordParagraphs != null)
             {
-                int pos = 1;
+                int pos = this.Paragraphs.Count + 1;
                 foreach (var p in WordParagraphs)
                 {
                     var smartParagraph = new WordParagraph { Paragraph = p, Position = pos };
@@ -117,7 +117,7 @@ namespace Core.Engine
                 if (paragraphs is Microsoft.Office.Interop.Word.Paragraphs pList)
                 {
                     this.WordParagraphs = pList;
-                    this.Text = text;
+                    this.Text = this.Text == null ? text : $"{Text} {text}";
                     Init();
                 }
             }

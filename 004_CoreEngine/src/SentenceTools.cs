@@ -20,7 +20,7 @@ namespace Core.Engine
                 StringBuilder rtfList = new StringBuilder();
 
                 rtfList.Append(@"{\rtf1\ansi \viewkind4\uc1\pard\cf1\f0\fs24{\colortbl ;\red0\green0\blue0;\red160\green160\blue164;}");
-                rtfList.Append(TheSentence);
+                rtfList.Append(TheSentence.ToRtf());
                 rtfList.Append(@" \f1\par }");
 
                 return rtfList.ToString();
@@ -100,7 +100,7 @@ namespace Core.Engine
                     displayStr.Append("\\cf2 ");
                 }
 
-                displayStr.Append(TheSentence);
+                displayStr.Append(TheSentence.ToRtf());
                 displayStr.Append(@" \f1\par }");
 
                 return displayStr.ToString();
@@ -114,7 +114,7 @@ namespace Core.Engine
                 StringBuilder displayStr = new StringBuilder();
                 displayStr.Append(@"{\rtf1\ansi \viewkind4\uc1\pard\li200\ri200\sb200\sa200\cf1\f0\fs24{\colortbl ;\red0\green0\blue0;\red160\green160\blue164;}");
 
-                displayStr.Append(TheSentence);
+                displayStr.Append(TheSentence.ToRtf());
                 displayStr.Append(@" \f1\par }");
 
                 return displayStr.ToString();

@@ -78,22 +78,22 @@ namespace Core.Engine
 
                         if (!string.IsNullOrEmpty(sBeginning) && !StringsHelper.CharIsWordBreak(sBeginning[sBeginning.Length - 1]))
                         {
-                            displayStr.Append(sBeginning);
-                            displayStr.Append(sMiddle);
+                            displayStr.Append(sBeginning.ToRtf());
+                            displayStr.Append(sMiddle.ToRtf());
                             continue;
                         }
 
                         if (string.IsNullOrEmpty(paragraph) || StringsHelper.CharIsWordBreak(paragraph[0]))
                         {
-                            displayStr.Append(sBeginning);
+                            displayStr.Append(sBeginning.ToRtf());
                             displayStr.Append("\\b ");
-                            displayStr.Append(sMiddle);
+                            displayStr.Append(sMiddle.ToRtf());
                             displayStr.Append(@"\b0 ");
                         }
                         else
                         {
-                            displayStr.Append(sBeginning);
-                            displayStr.Append(sMiddle);
+                            displayStr.Append(sBeginning.ToRtf());
+                            displayStr.Append(sMiddle.ToRtf());
                         }
                     }
                 }
@@ -104,7 +104,7 @@ namespace Core.Engine
             }
             finally
             {
-                displayStr.Append(paragraph);
+                displayStr.Append(paragraph.ToRtf());
                 displayStr.Append(@" \f1\par }");
             }
 
@@ -395,8 +395,8 @@ namespace Core.Engine
                         continue;
                     }
 
-                    var sWord = DataItem2.Word1 + " ";
-                    var nPos = (DataItem.Word1 + " ").IndexOf(sWord, System.StringComparison.Ordinal);
+                    var sWord = " " + DataItem2.Word1 + " ";
+                    var nPos = (" " + DataItem.Word1 + " ").IndexOf(sWord, System.StringComparison.Ordinal);
                     if (nPos != -1)
                     {
                         RemoveList.Add(DataItem2.UnalteredWord);

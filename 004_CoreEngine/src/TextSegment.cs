@@ -23,6 +23,7 @@ namespace Core.Engine
 		public bool Contains(string s, DataList List, bool bCaseSensitive = false, string sSecondValue = "")
 		{
 			string orgSearchString = s;
+			bool bFound = false;
 
 			s = " " + s.Trim() + " ";
 			if (bCaseSensitive == false)
@@ -34,7 +35,7 @@ namespace Core.Engine
 
 				foreach (var str in sentence.AllFragments)
 				{
-					sSentence = str;
+					sSentence = " " + str + " ";
 
 					if (bCaseSensitive == false)
 						sSentence = sSentence.ToLower();
@@ -42,11 +43,12 @@ namespace Core.Engine
 					if (sSentence.IndexOf(s, StringComparison.Ordinal) != -1)
 					{
 						List.Add(Paragraph, orgSearchString, 1, StringsHelper.WordCount(orgSearchString), sentence.TheSentence, sSecondValue);
+						bFound = true;
 					}
 				}
 			}
 
-			return false;
+			return bFound;
 		}
 
 		private void BuildSentenceList()
@@ -195,6 +197,10 @@ namespace Core.Engine
 								i = iIndex;
 						}
 					}
+
+					// Dialog with no closing quote runs on to the end of the sentence.
+					if (iIndex != -1)
+						oSentence.DialogFragments.AddRange(GetProseFragments(oSentence.TheSentence.Substring(iIndex + 1)));
 				}
 				else
 				{

@@ -1,5 +1,6 @@
 using System;
 using System.Globalization;
+using System.Text;
 
 namespace Core.Common
 {
@@ -19,6 +20,15 @@ namespace Core.Common
         public static bool StringsEqual(this string s, string other)
         {
             return string.Equals(s, other, StringComparison.OrdinalIgnoreCase);
+        }
+
+        // Text to put inside RTF: \, { and } escaped, and each character above 127 as \uN? for \uc1.
+        public static string ToRtf(this string s)
+        {
+            var rtf = new StringBuilder();
+            foreach (var c in s)
+                rtf.Append(c == '\\' || c == '{' || c == '}' ? $"\\{c}" : c > 127 ? $"\\u{(short)c}?" : c.ToString());
+            return rtf.ToString();
         }
 
         public static T ToEnum<T>(string s, T defaultValue) where T : struct

@@ -259,14 +259,14 @@ namespace Core.Forms
                     if (Directory.Exists(project.FolderPath))
                     {
                         Logger.Log($"Deleting project: {project.Name}");
-                        // Only files directly inside the folder are deleted, one by one and each
-                        // logged, before the non-recursive Directory.Delete.
+                        // The files directly inside the folder are deleted one by one and each
+                        // logged, then the folder with whatever is left in it.
                         foreach (var path in Directory.GetFiles(project.FolderPath))
                         {
                             File.Delete(path);
                             Logger.Log($"Deleting file: {path}");
                         }
-                        Directory.Delete(project.FolderPath);
+                        Directory.Delete(project.FolderPath, true);
                         Logger.Log($"Deleting folder: {project.FolderPath}");
 
                         // The project leaves the list and is saved only after its folder is gone.

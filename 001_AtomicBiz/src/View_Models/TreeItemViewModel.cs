@@ -77,7 +77,7 @@ namespace AtomicBiz.View_Models
 
         public override int GetHashCode()
         {
-            return this.TreePosition;
+            return this.ID.GetHashCode();
         }
 
         public string ItemTypeAsString()

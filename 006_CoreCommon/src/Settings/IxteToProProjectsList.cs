@@ -39,6 +39,7 @@ namespace Core.Common.Settings
                 {
                     var strings = new System.Collections.Generic.List<string>();
                     GeneralHelper.LoadFile(strings, fileName);
+                    Projects.Clear();
 
                     for ( var i = 0; i < strings.Count - 1; i += 2)
                     {

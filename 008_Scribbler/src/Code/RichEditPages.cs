@@ -193,12 +193,12 @@ namespace Scribbler.Code
 
 		public void UpdateZoomFactor(float zoomFactor, bool excludeCurrent)
 		{
-			// Stored in the helper so that pages created later inherit it. The active page is left
-			// at its current zoom.
+			// Stored in the helper so that pages created later inherit it. With excludeCurrent the
+			// active page is left at its current zoom.
 			WordProcessorHelper.ZoomFactor = zoomFactor;
 			foreach (var page in _pages)
 			{
-				if (page != ActivePage)
+				if (!excludeCurrent || page != ActivePage)
 				{
 					page.RichEdit.ActiveView.ZoomFactor = zoomFactor;
 				}

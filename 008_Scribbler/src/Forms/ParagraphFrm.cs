@@ -69,7 +69,7 @@ namespace Scribbler.Forms
                     spinEdit6.Properties.Increment = new decimal(0.5f);
                     spinEdit6.Properties.Appearance.TextOptions.HAlignment = HorzAlignment.Default;
 
-                    if (_appSettings.LineSpacingAt == 0)
+                    if ((_type != ItemType.Note ? _appSettings.LineSpacingAt : _appSettings.LineSpacingAtNotes) == 0)
                         spinEdit6.Text = "3";
                 }
                 else if (comboBoxEdit2.SelectedIndex > 3)
@@ -77,7 +77,7 @@ namespace Scribbler.Forms
                     spinEdit6.Properties.Increment = new decimal(1f);
                     spinEdit6.Properties.Appearance.TextOptions.HAlignment = HorzAlignment.Near;
 
-                    if (_appSettings.LineSpacingAt == 0)
+                    if ((_type != ItemType.Note ? _appSettings.LineSpacingAt : _appSettings.LineSpacingAtNotes) == 0)
                         spinEdit6.Text = "12";
                 }
             }

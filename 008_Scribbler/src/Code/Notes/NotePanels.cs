@@ -215,15 +215,15 @@ namespace Scribbler.Code.Notes
         }
 
         /// <summary>
-        /// Stores the zoom as the shared default and applies it to every note except the editor
-        /// currently bound to the shared ribbon bar controller.
+        /// Stores the zoom as the shared default and applies it to every note, with excludeCurrent
+        /// except the editor currently bound to the shared ribbon bar controller.
         /// </summary>
         public void UpdateZoomFactor(float zoomFactor, bool excludeCurrent)
         {
             WordProcessorHelper.ZoomFactor = zoomFactor;
             foreach (var note in _notes)
             {
-                if (note.RichEdit != WordProcessorHelper.RichEditBarController.RichEditControl)
+                if (!excludeCurrent || note.RichEdit != WordProcessorHelper.RichEditBarController.RichEditControl)
                 {
                     note.RichEdit.ActiveView.ZoomFactor = zoomFactor;
                 }
