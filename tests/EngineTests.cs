@@ -75,13 +75,13 @@ namespace IxteTo.Tests
             Assert.Equal(new[] { "The old mill:2" }, Found(scanner, IxteToScans.SentenceStarter));
             Assert.Equal(new[] { "10:2", "7:2" }, scanner.SentenceLengths.Select(l => $"{l.WordCount}:{l.Count}"));
             Assert.Equal(new[] { "Jane Doe:2" }, Found(scanner, IxteToScans.ProperNouns));
-            // A shorter starter is trimmed only as a whole-word part of a longer one seen as often.
-            Assert.Equal(new[] { "A:2", "The NASA:2" }, Found(Scan("A dog ran. A cat sat. The NASA team left. The NASA crew came.", files, settings), IxteToScans.SentenceStarter));
             Assert.Equal(new[] { "FBI:2" }, Found(scanner, IxteToScans.Acronyms));
             // The where-found of a result: its paragraph and sentence.
             var agent = scanner.GetDataList(IxteToScans.Phrases).CSList[1].ParagraphList;
             Assert.Equal(new[] { "2" }, agent.Select(p => p.Position).Distinct());
             Assert.Equal("Later the FBI agent thanked Jane Doe.", agent[1].Fragment);
+            // A shorter starter is trimmed only as a whole-word part of a longer one seen as often.
+            Assert.Equal(new[] { "A:2", "The NASA:2" }, Found(Scan("A dog ran. A cat sat. The NASA team left. The NASA crew came.", files, settings), IxteToScans.SentenceStarter));
         }
 
         [Fact]
@@ -112,10 +112,6 @@ namespace IxteTo.Tests
             Assert.Equal(new[] { "Come in", "Sit down" }, quoted.DialogFragments);
             Assert.Equal(new[] { "she said" }, quoted.ProseFragments);
             Assert.Equal("Mr. Smith came home.", doc.AllSentences[0].TheSentence);
-            // Dialog with no closing quote runs on to the end of the paragraph, and is searched to its edges.
-            var open = Read("He called, “Wait for me. I am coming", files, settings).TextSegments[0];
-            Assert.Equal(new[] { "Wait for me", "I am coming" }, open.Sentences.Single().DialogFragments);
-            Assert.True(open.Contains("wait", new DataList()));
             // After a closing smart quote that ends a sentence, a capital starts a sentence, not a name.
             Assert.Empty(doc.ProperNouns);
 
@@ -123,6 +119,10 @@ namespace IxteTo.Tests
             word.BreakDownWordParagraphs(new Microsoft.Office.Interop.Word.Document(text + "\nNext.").Paragraphs, text);
             Assert.Equal(expected, word.TextSegments[0].Sentences.Select(s => s.TheSentence));
             Assert.Equal(2, word.TextSegments[1].Paragraph.Position);
+            // Dialog with no closing quote runs on to the end of the paragraph, and is searched to its edges.
+            var open = Read("He called, “Wait for me. I am coming", files, settings).TextSegments[0];
+            Assert.Equal(new[] { "Wait for me", "I am coming" }, open.Sentences.Single().DialogFragments);
+            Assert.True(open.Contains("wait", new DataList()));
         }
 
         [Fact]
