@@ -42,8 +42,8 @@ public class Book
         if (!this.AtomicFile.Load(atomicFile))
             Logger.Log("Could not load atomic file", Logtype.LogStandard);
         this.BookFolder = System.IO.Path.GetDirectoryName(atomicFile);
-        this.DatabaseFolder = string.Format("{0}\\{1}", (object) this.BookFolder, (object) ".atomic");
-        this.DbFile = string.Format("{0}\\{1}", (object) this.DatabaseFolder, (object) "atomic.meta");
+        this.DatabaseFolder = string.Format("{0}\\{1}", this.BookFolder, ".atomic");
+        this.DbFile = string.Format("{0}\\{1}", this.DatabaseFolder, "atomic.meta");
         return this.DbFile;
     }
 
@@ -53,21 +53,21 @@ public class Book
         if (!this.AtomicFile.Load(bookFile))
             Logger.Log("Could not load atomic file", Logtype.LogStandard);
         this.BookFolder = System.IO.Path.GetDirectoryName(bookFile);
-        this.DocumentsFolder = string.Format("{0}\\{1}", (object) this.BookFolder, (object) "Documents");
+        this.DocumentsFolder = string.Format("{0}\\{1}", this.BookFolder, "Documents");
         GeneralHelper.CreateFolderIfMissing(this.DocumentsFolder, true);
-        this.FilesFolder = string.Format("{0}\\{1}", (object) this.BookFolder, (object) "Files");
+        this.FilesFolder = string.Format("{0}\\{1}", this.BookFolder, "Files");
         GeneralHelper.CreateFolderIfMissing(this.FilesFolder, true);
-        this.DatabaseFolder = string.Format("{0}\\{1}", (object) this.BookFolder, (object) ".atomic");
+        this.DatabaseFolder = string.Format("{0}\\{1}", this.BookFolder, ".atomic");
         GeneralHelper.CreateFolderIfMissing(this.DatabaseFolder, true);
-        this.DbBackupFolder = string.Format("{0}\\{1}", (object) this.DatabaseFolder, (object) "Backups");
+        this.DbBackupFolder = string.Format("{0}\\{1}", this.DatabaseFolder, "Backups");
         GeneralHelper.CreateFolderIfMissing(this.DbBackupFolder, true);
-        this.SceneBackupFolder = string.Format("{0}\\{1}", (object) this.DbBackupFolder, (object) "Scenes");
+        this.SceneBackupFolder = string.Format("{0}\\{1}", this.DbBackupFolder, "Scenes");
         GeneralHelper.CreateFolderIfMissing(this.SceneBackupFolder, true);
         this.ExeFolder = GeneralHelper.GetExeFolder();
-        this.DbFile = string.Format("{0}\\{1}", (object) this.DatabaseFolder, (object) "atomic.meta");
+        this.DbFile = string.Format("{0}\\{1}", this.DatabaseFolder, "atomic.meta");
         AtomicDb.Action.DbFile = this.DbFile;
         this.DocumentFormat = FileType.FileRtf;
-        Recent_Books.RecentBooksList.UpdateRecentBooksList(string.Format("{0}\\{1}", (object) this.BookFolder, (object) "atomic.scribbler"));
+        Recent_Books.RecentBooksList.UpdateRecentBooksList(string.Format("{0}\\{1}", this.BookFolder, "atomic.scribbler"));
         return System.IO.File.Exists(this.DbFile);
     }
 
@@ -97,43 +97,43 @@ public class Book
         try
         {
             string originalName = bookName;
-            Logger.Log(string.Format("Create new book. Name: {0}", (object) bookName), Logtype.LogStandard);
+            Logger.Log(string.Format("Create new book. Name: {0}", bookName), Logtype.LogStandard);
             if (GeneralHelper.IsInvalidFolder(bookName))
             {
                 bookName = GeneralHelper.MakeValidFolder(bookName);
-                Logger.Log(string.Format("Invalid characters in Book Name. Old name: {0}, New Name: {1}", (object) originalName, (object) bookName), Logtype.LogStandard);
+                Logger.Log(string.Format("Invalid characters in Book Name. Old name: {0}, New Name: {1}", originalName, bookName), Logtype.LogStandard);
             }
             bookName = bookName.Truncate(50);
             if (string.IsNullOrEmpty(bookName))
                 bookName = "IxteTo Writer Project";
-            this.BookFolder = string.Format("{0}\\{1}", (object) folder, (object) bookName);
+            this.BookFolder = string.Format("{0}\\{1}", folder, bookName);
             if (System.IO.Directory.Exists(this.BookFolder))
                 this.BookFolder = GeneralHelper.GetNextFolderName(this.BookFolder, string.Empty);
             System.IO.DirectoryInfo directoryInfo = System.IO.Directory.CreateDirectory(this.BookFolder);
             this.BookFolder = directoryInfo.FullName;
-            this.DocumentsFolder = string.Format("{0}\\{1}", (object) this.BookFolder, (object) "Documents");
+            this.DocumentsFolder = string.Format("{0}\\{1}", this.BookFolder, "Documents");
             System.IO.Directory.CreateDirectory(this.DocumentsFolder);
-            this.DatabaseFolder = string.Format("{0}\\{1}", (object) this.BookFolder, (object) ".atomic");
+            this.DatabaseFolder = string.Format("{0}\\{1}", this.BookFolder, ".atomic");
             System.IO.Directory.CreateDirectory(this.DatabaseFolder);
-            this.DbBackupFolder = string.Format("{0}\\{1}", (object) this.DatabaseFolder, (object) "Backups");
+            this.DbBackupFolder = string.Format("{0}\\{1}", this.DatabaseFolder, "Backups");
             System.IO.Directory.CreateDirectory(this.DbBackupFolder);
-            this.SceneBackupFolder = string.Format("{0}\\{1}", (object) this.DbBackupFolder, (object) "Scenes");
+            this.SceneBackupFolder = string.Format("{0}\\{1}", this.DbBackupFolder, "Scenes");
             System.IO.Directory.CreateDirectory(this.SceneBackupFolder);
-            this.FilesFolder = string.Format("{0}\\{1}", (object) this.BookFolder, (object) "Files");
+            this.FilesFolder = string.Format("{0}\\{1}", this.BookFolder, "Files");
             System.IO.Directory.CreateDirectory(this.FilesFolder);
             this.ExeFolder = GeneralHelper.GetExeFolder();
-            string sourceFileName = string.Format("{0}{1}", (object) this.ExeFolder, (object) "atomic.meta");
-            string dbFile = string.Format("{0}\\{1}", (object) this.DatabaseFolder, (object) "atomic.meta");
+            string sourceFileName = string.Format("{0}{1}", this.ExeFolder, "atomic.meta");
+            string dbFile = string.Format("{0}\\{1}", this.DatabaseFolder, "atomic.meta");
             if (GeneralHelper.CopyFile(sourceFileName, dbFile, true))
                 AtomicDb.Action.DbFile = this.DbFile = dbFile;
             this.DocumentFormat = FileType.FileRtf;
             new AtomicFile(originalName, this.BookFolder).Write();
-            Recent_Books.RecentBooksList.UpdateRecentBooksList(string.Format("{0}\\{1}", (object) this.BookFolder, (object) "atomic.scribbler"));
+            Recent_Books.RecentBooksList.UpdateRecentBooksList(string.Format("{0}\\{1}", this.BookFolder, "atomic.scribbler"));
             return System.IO.File.Exists(dbFile);
         }
         catch (Exception ex)
         {
-            Logger.Log(string.Format("Error creating book. Message: {0}", (object) ex.Message), Logtype.LogStandard);
+            Logger.Log(string.Format("Error creating book. Message: {0}", ex.Message), Logtype.LogStandard);
             return false;
         }
     }
@@ -179,13 +179,13 @@ public class Book
     {
         string filePath = this.DocumentsFolder;
         string fileType = GeneralHelper.GetFileType(type);
-        return string.Format("{0}\\{1}{2}", (object) filePath, (object) id, (object) fileType);
+        return string.Format("{0}\\{1}{2}", filePath, id, fileType);
     }
 
     private string GetFilename(int id, ItemSection section, string extension)
     {
         string filePath = this.FilesFolder;
-        return string.Format("{0}\\{1}{2}", (object) filePath, (object) id.ToString(), (object) extension);
+        return string.Format("{0}\\{1}{2}", filePath, id.ToString(), extension);
     }
 
     public bool DeleteFile(int item)
