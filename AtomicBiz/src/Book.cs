@@ -156,18 +156,18 @@ public class Book
 
     public string GetFileName(TreeItemViewModel item)
     {
-        string str = string.Empty;
+        string fileName = string.Empty;
         if (item.ItemType == ItemType.Scene || item.ItemType == ItemType.Note)
         {
             FileType documentType = Get.DocumentType(item.ID);
-            str = this.GetFilename(item.ID, item.ItemSection, documentType);
+            fileName = this.GetFilename(item.ID, item.ItemSection, documentType);
         }
         else if (item.ItemType == ItemType.File)
         {
             string itemFileExtension = Get.FileExtension(item.ID);
-            str = this.GetFilename(item.ID, item.ItemSection, itemFileExtension);
+            fileName = this.GetFilename(item.ID, item.ItemSection, itemFileExtension);
         }
-        return str;
+        return fileName;
     }
 
     public bool FileExists(int id, ItemSection section, FileType type)
@@ -190,7 +190,7 @@ public class Book
 
     public bool DeleteFile(int item)
     {
-        bool flag = true;
+        bool deleted = true;
         AtomicDb.Data_Models.ItemDataModel itemDetails = Get.ItemDetails(item);
         if (itemDetails != null)
         {
@@ -208,10 +208,10 @@ public class Book
             if (System.IO.File.Exists(path))
             {
                 FileSystem.DeleteFile(path, UIOption.OnlyErrorDialogs, RecycleOption.SendToRecycleBin);
-                flag = !System.IO.File.Exists(path);
+                deleted = !System.IO.File.Exists(path);
             }
         }
-        return flag;
+        return deleted;
     }
 }
 }
