@@ -109,8 +109,7 @@ public class Book
             this.BookFolder = string.Format("{0}\\{1}", folder, bookName);
             if (System.IO.Directory.Exists(this.BookFolder))
                 this.BookFolder = GeneralHelper.GetNextFolderName(this.BookFolder, string.Empty);
-            System.IO.DirectoryInfo directoryInfo = System.IO.Directory.CreateDirectory(this.BookFolder);
-            this.BookFolder = directoryInfo.FullName;
+            this.BookFolder = System.IO.Directory.CreateDirectory(this.BookFolder).FullName;
             this.DocumentsFolder = string.Format("{0}\\{1}", this.BookFolder, "Documents");
             System.IO.Directory.CreateDirectory(this.DocumentsFolder);
             this.DatabaseFolder = string.Format("{0}\\{1}", this.BookFolder, ".atomic");
