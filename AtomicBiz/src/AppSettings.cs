@@ -445,8 +445,7 @@ namespace AtomicBiz
                     else if (StringsHelper.GetSettingsValue(settingLine, 0) == _ParamDarkTheme)
                     {
                         //# move to new Skin value
-                        var b = StringsHelper.GetSettingsValue(settingLine, 1) == "True";
-                        if (b)
+                        if (StringsHelper.GetSettingsValue(settingLine, 1) == "True")
                         {
                             Skin = "Office 2016 Black";
                         }

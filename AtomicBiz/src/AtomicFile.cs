@@ -34,8 +34,7 @@ namespace AtomicBiz
         {
             get
             {
-                var y = string.Format("{0}\\{1}", Folder, "atomic.scribbler");
-                return File.Exists(y);
+                return File.Exists(string.Format("{0}\\{1}", Folder, "atomic.scribbler"));
             }
         }
 
@@ -77,14 +76,12 @@ namespace AtomicBiz
                         }
                         else if (StringsHelper.GetSettingsValue(line, 0) == "ModifiedDate")
                         {
-                            var v = StringsHelper.GetSettingsValue(line, 1);
-                            ModifiedDate = StringsHelper.StrToLongDef(v,0);
+                            ModifiedDate = StringsHelper.StrToLongDef(StringsHelper.GetSettingsValue(line, 1),0);
                             var dt = DateHelper.ConvertLongDateToDateTime(ModifiedDate);
                         }
                         else if (StringsHelper.GetSettingsValue(line, 0) == "CreatedDate")
                         {
-                            var v = StringsHelper.GetSettingsValue(line, 1);
-                            CreatedDate = StringsHelper.StrToLongDef(v, 0);
+                            CreatedDate = StringsHelper.StrToLongDef(StringsHelper.GetSettingsValue(line, 1), 0);
                             var dt = DateHelper.ConvertLongDateToDateTime(CreatedDate);
                         }
                     }
