@@ -104,7 +104,7 @@ namespace AtomicBiz
             {
                 var fileLines = new List<string>();
                 fileLines.Add(string.Format("Name={0}", Name));
-                fileLines.Add(string.Format("Version={0}", "8.8"));
+                fileLines.Add(string.Format("Version={0}", AtomicConst.AtomicVersionNumber));
                 fileLines.Add(string.Format("WordCount={0}",WordCount));
                 fileLines.Add(string.Format("ModifiedDate={0}", ModifiedDate));
                 fileLines.Add(string.Format("CreatedDate={0}", CreatedDate));
