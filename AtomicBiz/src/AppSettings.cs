@@ -319,7 +319,7 @@ namespace AtomicBiz
             CheckForUpdates = true;
 
             DefaultFont = "Calibri";
-            DefaultFontSize = 11;
+            DefaultFontSize = AtomicConst.DefaultFontSize;
             SmartQuotes = true;
             EmDashes = true;
             Ellipses = true;
@@ -480,7 +480,7 @@ namespace AtomicBiz
                     }
                     else if (StringsHelper.GetSettingsValue(settingLine, 0) == _ParamDefaultFontSize)
                     {
-                        DefaultFontSize = StringsHelper.GetSettingsValue(settingLine, 1).ToFloatDefault(11.0f);
+                        DefaultFontSize = StringsHelper.GetSettingsValue(settingLine, 1).ToFloatDefault(AtomicConst.DefaultFontSize);
                     }
                     else if (StringsHelper.GetSettingsValue(settingLine, 0) == _ParamDefaultFontNotes)
                     {
