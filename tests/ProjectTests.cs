@@ -12,7 +12,7 @@ using Xunit;
 
 namespace IxteTo.Tests
 {
-    // Parts 001 and 002: a project's folders, files and database (Book, AtomicFile, Get).
+    // A project's folders, files and database (Book, AtomicFile, Get).
     public class ProjectTests
     {
         internal static string NewFolder()
