@@ -89,7 +89,6 @@ namespace AtomicDb
 
         public static ChartDataModel Chart(int id)
         {
-            new List<ChartDataModel>();
             string sql = string.Format("select * from Charts where id = @id");
 
             using (var db = new SQLiteConnection(ConnectionString))
@@ -129,7 +128,6 @@ namespace AtomicDb
 
         public static ChartDataModel ChartForCurrentMonth()
         {
-            new List<ChartDataModel>();
             string sql = string.Format("select * from Charts where Month = @month and Year = @year and status = 1");
 
             using (var db = new SQLiteConnection(ConnectionString))
