@@ -314,8 +314,7 @@ namespace AtomicDb
                         {
                             var itemId = Convert.ToInt32(r["ItemId"]);
                             var position = Convert.ToInt32(r["Position"]);
-                            var tuple = Tuple.Create(itemId, position);
-                            data.Add(tuple);
+                            data.Add(Tuple.Create(itemId, position));
                         }
                     }
                 }
