@@ -1,5 +1,3 @@
-using Core.Common;
-
 namespace AtomicDb.Migrations
 {
     public class MigrationScriptVersion3 : MigrationScript
@@ -16,8 +14,6 @@ namespace AtomicDb.Migrations
         public MigrationScriptVersion3()
             : base(3)
         {
-            var dateModified = DateHelper.CurrentDateTimeUtc();
-
             this.Commands.Add(CreateTableWordStats);
             this.Commands.Add(CreateIndexWordStats);
         }

@@ -1,5 +1,3 @@
-using Core.Common;
-
 namespace AtomicDb.Migrations
 {
     public class MigrationScriptVersion5 : MigrationScript
@@ -28,8 +26,6 @@ namespace AtomicDb.Migrations
         public MigrationScriptVersion5()
             : base(5)
         {
-            var dateModified = DateHelper.CurrentDateTimeUtc();
-
             this.Commands.Add(CreateTableCharts);
             this.Commands.Add(CreateIndexCharts);
         }
