@@ -12,7 +12,7 @@ using Xunit;
 
 namespace IxteTo.Tests
 {
-    // Part 003: the book service's rules that the programs' tests do not reach, over projects made in
+    // The book service's rules that the programs' tests do not reach, over projects made in
     // temporary folders.
     public class BookServiceTests
     {
