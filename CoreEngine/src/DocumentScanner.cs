@@ -289,7 +289,7 @@ namespace Core.Engine
                 {
                     foreach (var sentence in DocSettings.AllSentences)
                     {
-                        var slrItem = GetSentenceLengthObject(sentence);
+                        GetSentenceLengthObject(sentence);
                     }
 
                     SentenceLengths = SentenceLengths.OrderByDescending(s => s.WordCount).ToList();
