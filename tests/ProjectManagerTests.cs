@@ -16,7 +16,7 @@ using Xunit;
 
 namespace IxteTo.Tests
 {
-    // Part 005: the project manager's window and its project panels, used as a user does.
+    // The project manager's window and its project panels, used as a user does.
     public class ProjectManagerTests
     {
         static ProjectManagerTests()
@@ -77,8 +77,8 @@ namespace IxteTo.Tests
         [Fact]
         public void RecentProjectsAreListedWithTheLockOfOneOpenElsewhere()
         {
-            NewListedProject("P1 Sea", "12345");
-            var hill = NewListedProject("P1 Hill");
+            NewListedProject("Listed Sea", "12345");
+            var hill = NewListedProject("Locked Hill");
             var lockFile = Path.Combine(hill.Folder, LockFile.FileName);
             File.WriteAllText(lockFile, string.Empty);
             using (var other = ProjectTests.OtherProcessLocks(lockFile))
@@ -86,12 +86,12 @@ namespace IxteTo.Tests
                 Assert.Equal("free", other.StandardOutput.ReadLine());
                 var form = Show();
                 var titles = Titles(form);
-                Assert.True(titles.IndexOf("P1 Hill") < titles.IndexOf("P1 Sea"));
-                var sea = Panel(form, "P1 Sea");
+                Assert.True(titles.IndexOf("Locked Hill") < titles.IndexOf("Listed Sea"));
+                var sea = Panel(form, "Listed Sea");
                 Assert.Equal("Word Count: 12,345", Field<Control>(sea, "wordCount").Text);
                 Assert.NotEqual("Modified: ", Field<Control>(sea, "modifiedDate").Text);
                 Assert.False(Field<Control>(sea, "lockIcon").Visible);
-                var hillLock = Field<Control>(Panel(form, "P1 Hill"), "lockIcon");
+                var hillLock = Field<Control>(Panel(form, "Locked Hill"), "lockIcon");
                 Assert.True(hillLock.Visible);
 
                 // The other program lets go; within a second the icon goes.
@@ -110,10 +110,10 @@ namespace IxteTo.Tests
         [Fact]
         public void OpeningAProjectStartsTheWriterWithIt()
         {
-            var sea = NewListedProject("P2 Sea");
+            var sea = NewListedProject("Opened Sea");
             using (var form = Show())
             {
-                Fire(Panel(form, "P2 Sea"), "bookOpen", null, EventArgs.Empty);
+                Fire(Panel(form, "Opened Sea"), "bookOpen", null, EventArgs.Empty);
                 Assert.True(WriterClosed(sea));
             }
         }
@@ -121,7 +121,7 @@ namespace IxteTo.Tests
         [Fact]
         public void GoToFolderShowsTheProjectFolder()
         {
-            var sea = NewListedProject("P3 Sea");
+            var sea = NewListedProject("Folder Sea");
             // A stand-in for xdg-open notes what it was asked to show.
             var bin = ProjectTests.NewFolder();
             var shown = Path.Combine(bin, "shown.txt");
@@ -132,7 +132,7 @@ namespace IxteTo.Tests
             try
             {
                 using (var form = Show())
-                    Fire(Panel(form, "P3 Sea"), "goToFolderClick", null, null);
+                    Fire(Panel(form, "Folder Sea"), "goToFolderClick", null, null);
                 for (var i = 0; i < 50 && !File.Exists(shown); i++)
                     Thread.Sleep(100);
                 Assert.Equal(sea.Folder, File.ReadAllText(shown).Trim());
@@ -146,14 +146,14 @@ namespace IxteTo.Tests
         [Fact]
         public void RemovedProjectLeavesTheFormAndTheRecentList()
         {
-            NewListedProject("P4 Sea");
+            NewListedProject("Removed Sea");
             using (var form = Show())
             {
-                Fire(Panel(form, "P4 Sea"), "removeFromListClick", null, null);
-                Assert.Null(Panel(form, "P4 Sea"));
+                Fire(Panel(form, "Removed Sea"), "removeFromListClick", null, null);
+                Assert.Null(Panel(form, "Removed Sea"));
             }
             using (var form = Show())
-                Assert.Null(Panel(form, "P4 Sea"));
+                Assert.Null(Panel(form, "Removed Sea"));
         }
 
         [Fact]
@@ -164,38 +164,38 @@ namespace IxteTo.Tests
             {
                 Assert.Equal(AtomicConst.SampleProjectFolder, Titles(form).First());
 
-                Field<Control>(form, "projectName").Text = "P5 Lake";
+                Field<Control>(form, "projectName").Text = "New Lake";
                 var folder = ProjectTests.NewFolder();
                 Field<Control>(form, "projectFolder").Text = folder;
                 Field<Button>(form, "newButton").PerformClick();
                 Assert.Equal("", Field<Control>(form, "messageLabel").Text);
-                Assert.Equal("P5 Lake", Titles(form).First());
-                Assert.True(File.Exists(Path.Combine(folder, "P5 Lake", ".atomic", "atomic.meta")));
+                Assert.Equal("New Lake", Titles(form).First());
+                Assert.True(File.Exists(Path.Combine(folder, "New Lake", ".atomic", "atomic.meta")));
             }
             using (var form = Show())
-                Assert.Equal("P5 Lake", Titles(form).First());
+                Assert.Equal("New Lake", Titles(form).First());
         }
 
         [Fact]
         public void ProjectOpenedByBrowsingIsListedOnceOpenedAndCanBeRemoved()
         {
-            var sea = NewListedProject("P5 Cove");
+            var sea = NewListedProject("Browsed Cove");
             using (var form = Show())
             {
                 Field<OpenFileDialog>(form, "openFileDialog").FileName = sea.ScribblerFileName.Replace('\\', '/');
                 Fire(form, "openFileDialogFileOk", null, new CancelEventArgs());
                 Assert.True(WriterClosed(sea));
-                Assert.Equal(1, Titles(form).Count(t => t == "P5 Cove"));
-                Fire(Panel(form, "P5 Cove"), "removeFromListClick", null, null);
+                Assert.Equal(1, Titles(form).Count(t => t == "Browsed Cove"));
+                Fire(Panel(form, "Browsed Cove"), "removeFromListClick", null, null);
             }
             using (var form = Show())
-                Assert.Null(Panel(form, "P5 Cove"));
+                Assert.Null(Panel(form, "Browsed Cove"));
         }
 
         [Fact]
         public void NewProjectIsRefusedInAMissingFolderOrInsideAProject()
         {
-            var project = NewListedProject("P5 Reef").Folder;
+            var project = NewListedProject("Parent Reef").Folder;
             using (var form = Show())
             {
                 foreach (var (folder, message) in new[]
@@ -204,13 +204,13 @@ namespace IxteTo.Tests
                     (project, "The folder is inside a project. Choose a folder outside it."),
                 })
                 {
-                    Field<Control>(form, "projectName").Text = "P5 Refused";
+                    Field<Control>(form, "projectName").Text = "Refused Isle";
                     Field<Control>(form, "projectFolder").Text = folder;
                     Field<Button>(form, "newButton").PerformClick();
                     Assert.Equal(message, Field<Control>(form, "messageLabel").Text);
                 }
-                Assert.DoesNotContain("P5 Refused", Titles(form));
-                Assert.False(Directory.Exists(Path.Combine(project, "P5 Refused")));
+                Assert.DoesNotContain("Refused Isle", Titles(form));
+                Assert.False(Directory.Exists(Path.Combine(project, "Refused Isle")));
             }
         }
     }
