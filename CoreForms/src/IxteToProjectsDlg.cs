@@ -215,29 +215,29 @@ namespace Core.Forms
                     return;
                 }
 
-                var p2 = ProjectsList.Projects[comboBoxResults.SelectedIndex];
+                var project = ProjectsList.Projects[comboBoxResults.SelectedIndex];
                 // An unchanged name does nothing. A rename changes only Name, so Folder and the
                 // files on disk stay where they are.
-                if (p2.Name != name)
+                if (project.Name != name)
                 {
-                    if (ProjectsList.Projects.Any(p3 => p3.Name.Equals(name)))
+                    if (ProjectsList.Projects.Any(p => p.Name.Equals(name)))
                     {
                         XtraMessageBox.Show("A project with this name already exists.", "Information", MessageBoxButtons.OK, MessageBoxIcon.Exclamation);
                         return;
                     }
 
-                    // The active-project setting is updated while p2 still has its old name, so it
+                    // The active-project setting is updated while the project still has its old name, so it
                     // keeps pointing at the renamed project.
-                    if (Settings.IxteToProSettings.ActiveProject.Equals(p2.Name))
+                    if (Settings.IxteToProSettings.ActiveProject.Equals(project.Name))
                         Settings.IxteToProSettings.ActiveProject = name;
 
-                    p2.Name = name;
+                    project.Name = name;
                     // The rename can change the sort position, so the list is re-sorted and the
                     // combo rebuilt as when creating.
                     ProjectsList.Projects = ProjectsList.Projects.OrderBy(p => p.Name).ToList();
                     PopulateProjectsCombo();
 
-                    comboBoxResults.SelectedIndex = ProjectsList.Projects.IndexOf(p2);
+                    comboBoxResults.SelectedIndex = ProjectsList.Projects.IndexOf(project);
 
                     ProjectsList.SaveProjects();
                 }
