@@ -67,8 +67,7 @@ namespace Core.Forms {
             bool dark = SkinHelper.IsDarkSkin(UserLookAndFeel.Default.SkinName);
 
             if (dark) {
-                var clr = Color.FromArgb(218, 218, 218);
-                this.labelControl1.ForeColor = clr;
+                this.labelControl1.ForeColor = Color.FromArgb(218, 218, 218);
             }
         }
 
