@@ -13,7 +13,7 @@ using Xunit;
 
 namespace IxteTo.Tests
 {
-    // Part 007: the checks engine's dialogs, driven as a user drives them (editors set, buttons
+    // The checks engine's dialogs, driven as a user drives them (editors set, buttons
     // clicked, message boxes answered). The Pro dialogs are reached here only, behind the licence
     // check: the tests give the settings the state that a valid Pro licence would give.
     public class FormsTests
