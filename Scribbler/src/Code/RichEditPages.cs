@@ -43,7 +43,7 @@ namespace Scribbler.Code
 			Owner = owner;
 			PrintLayout = true;
 			FontName = "Calibri";
-			FontSize = 11f;
+			FontSize = AtomicConst.DefaultFontSize;
 			_settingsService = new SettingsService();
 			_bookService = new BookService();
 		}

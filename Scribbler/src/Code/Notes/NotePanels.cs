@@ -48,7 +48,7 @@ namespace Scribbler.Code.Notes
             ParentControl = parentControl;
             DockManager = dockManager;
             FontName = "Calibri";
-            FontSize = 11.0f;
+            FontSize = AtomicConst.DefaultFontSize;
             _ribbon = ribbon;
             _settingsService = new SettingsService();
             _bookService = new BookService();
