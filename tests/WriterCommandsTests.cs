@@ -21,7 +21,7 @@ using Timer = System.Windows.Forms.Timer;
 
 namespace IxteTo.Tests
 {
-    // Part 008: the writer's project commands, on the ribbon's project page and in the binder's
+    // The writer's project commands, on the ribbon's project page and in the binder's
     // menu, as a user gives them.
     public class WriterCommandsTests
     {

@@ -24,7 +24,7 @@ using Xunit;
 
 namespace IxteTo.Tests
 {
-    // Part 008: the writer's main window as a user works it: the binder, the start page, document
+    // The writer's main window as a user works it: the binder, the start page, document
     // tabs, note panels, the ribbon and the paragraph defaults dialog.
     public class WriterTests
     {
