@@ -12,7 +12,7 @@ using Xunit;
 
 namespace IxteTo.Tests
 {
-    // Part 004: the checks engine, run as its example runs it (DocSettings, DocumentScanner,
+    // The checks engine, run as its example runs it (DocSettings, DocumentScanner,
     // PunctuationValidator) on texts written here.
     public class EngineTests
     {
