@@ -87,8 +87,6 @@ namespace Core.Common.Settings
                     for (var i = 0; i < settings.Count; i += 1)
                     {
                         var s = settings[i];
-                        var key = StringsHelper.GetBefore(s, @"=");
-                        var value = StringsHelper.GetAfter(s, @"=");
 
 
                         if (StringsHelper.GetSettingsValue(s, 0) == "ReportType")
