@@ -184,9 +184,24 @@ namespace IxteTo.Tests
             Click(form, "A4 Page");
             Assert.Equal(System.Drawing.Printing.PaperKind.A4, editor.Document.Sections[0].Page.PaperKind);
 
+            // The last tab closes while its text holds the focus.
+            editor.Focus();
             Click(form, "Close");
             Assert.Equal(new[] { "Start Page" }, Tabs(form).TabPages.Cast<TabPage>().Select(p => p.Text));
             form.Close();
+        }
+
+        [Fact]
+        public void ADocumentShownTypedIntoAndSavedKeepsTheFontSizeOfItsFile()
+        {
+            var file = NewProject(out var document);
+            File.WriteAllText(Service.GetFileName(document), @"{\rtf1\ansi\deff0{\fonttbl{\f0\fnil\fcharset0 Calibri;}}\pard\f0\fs22 By midnight the wind had turned.\par}");
+            var form = Start(file);
+            Select(form, "Departure");
+            Type(Editor(Tabs(form).SelectedTab), "!");
+            Click(form, "Save");
+            form.Close();
+            Assert.Contains("\\fs22 ", File.ReadAllText(Service.GetFileName(document)));
         }
 
         [Fact]

@@ -144,6 +144,8 @@ namespace DevExpress.XtraRichEdit
 
     public class RichEditControl : RichTextBox
     {
+        private string rtfBeforeHandle;
+
         public RichEditControl()
         {
             Document = new Document(() => Text);
@@ -197,7 +199,20 @@ namespace DevExpress.XtraRichEdit
                 Rtf = content;
             else
                 Text = content.Replace("\r\n", "\n");
+            rtfBeforeHandle = format == DocumentFormat.Rtf && !IsHandleCreated ? content : null;
             Modified = false;
+        }
+
+        /// <summary>
+        /// Mono's RichTextBox formats its text again in the control's font when its window is
+        /// made; a document loaded before that is given its own formatting back.
+        /// </summary>
+        protected override void OnHandleCreated(EventArgs e)
+        {
+            base.OnHandleCreated(e);
+            if (rtfBeforeHandle != null)
+                Rtf = rtfBeforeHandle;
+            rtfBeforeHandle = null;
         }
 
         public void SaveDocument(string fileName, DocumentFormat format)

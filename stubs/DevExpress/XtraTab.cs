@@ -59,6 +59,16 @@ namespace DevExpress.XtraTab
             }
         }
 
+        /// <summary>
+        /// Mono's TabControl is entered when the page it loses held the focus, before its selected
+        /// index follows; the selected page is then out of range and not entered.
+        /// </summary>
+        protected override void OnEnter(EventArgs e)
+        {
+            if (SelectedIndex < TabCount)
+                base.OnEnter(e);
+        }
+
         public void BeginUpdate() => SuspendLayout();
 
         public void EndUpdate() => ResumeLayout();
