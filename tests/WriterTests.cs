@@ -160,6 +160,7 @@ namespace IxteTo.Tests
         public void ADocumentIsTypedIntoWithAutocorrectSavedAndClosed()
         {
             var file = NewProject(out var document);
+            Service.CreateDocument(ItemSection.Book, "Arrival", Get.RootItemIdForSection(ItemSection.Book), 1);
             var form = Start(file);
             Select(form, "Departure");
             var editor = Editor(Tabs(form).SelectedTab);
@@ -184,8 +185,19 @@ namespace IxteTo.Tests
             Click(form, "A4 Page");
             Assert.Equal(System.Drawing.Printing.PaperKind.A4, editor.Document.Sections[0].Page.PaperKind);
 
-            // The last tab closes while its text holds the focus.
+            // A tab that is not the last closes while its text holds the focus: the next is shown
+            // and made the binder's item, and a click gives its text the focus.
+            Select(form, "Arrival");
+            Tabs(form).SelectedIndex = 1;
             editor.Focus();
+            Click(form, "Close");
+            var next = Editor(Tabs(form).SelectedTab);
+            Assert.True(next.Visible);
+            Assert.Equal("Arrival", Selected(form));
+            next.Select();
+            Assert.True(next.Focused);
+
+            // The last tab closes while its text holds the focus.
             Click(form, "Close");
             Assert.Equal(new[] { "Start Page" }, Tabs(form).TabPages.Cast<TabPage>().Select(p => p.Text));
             form.Close();

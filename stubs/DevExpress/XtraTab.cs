@@ -69,6 +69,23 @@ namespace DevExpress.XtraTab
                 base.OnEnter(e);
         }
 
+        /// <summary>
+        /// Mono keeps the selected index when the selected page is removed, so the page that takes
+        /// its place is selected unseen, and the focus stays with the removed page. The page now
+        /// selected is shown, the focus comes to the tab control, and the change is raised.
+        /// </summary>
+        protected override void OnControlRemoved(ControlEventArgs e)
+        {
+            base.OnControlRemoved(e);
+            if (e.Control.Visible && SelectedIndex < TabCount)
+            {
+                SelectedTab.Show();
+                if (e.Control.ContainsFocus)
+                    Focus();
+                OnSelectedIndexChanged(EventArgs.Empty);
+            }
+        }
+
         public void BeginUpdate() => SuspendLayout();
 
         public void EndUpdate() => ResumeLayout();
